@@ -199,7 +199,7 @@ namespace FileCompBackup {
             /// <summary>
             /// SetThreadExecutionState applies to the thread that calls it.
             /// </summary>
-            public EXECUTION_STATE SetExecutionState(EXECUTION_STATE state) {
+            public static EXECUTION_STATE SetExecutionState(EXECUTION_STATE state) {
                 return SetThreadExecutionState(state);
             }
 
@@ -240,7 +240,7 @@ namespace FileCompBackup {
                             foreach (result_struct result_data in result_list) {
                                 // Rows of kind outSide or none do not count as changes.
                                 if (BackupDefinitions.disp_kind.outSide != result_data.disp_kind
-                                    && BackupDefinitions.disp_kind.none != result_data.disp_kind) {
+                                    && BackupDefinitions.disp_kind.non != result_data.disp_kind) {
 
                                     chenge_exist_flg = true;
                                     break;

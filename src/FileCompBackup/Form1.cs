@@ -47,7 +47,7 @@ namespace FileCompBackup
                 if (path_str != string.Empty && path_str2 != string.Empty)
                 {
                     // 未認証時は実行させないように
-                    if (!JALSAZO_Common.JalneVio.un_auth_exec_check())
+                    if (!JalneVio.Form_Version.un_auth_exec_check())
                     {
                         this.button_control(false);
                         return;
@@ -318,7 +318,7 @@ namespace FileCompBackup
             }
 
             // 未認証時は実行させないように
-            if (!JALSAZO_Common.JalneVio.un_auth_exec_check())
+            if (!JalneVio.Form_Version.un_auth_exec_check())
             {
                 this.button_control(false);
                 return;
@@ -498,7 +498,7 @@ namespace FileCompBackup
                                      BackupDefinitions.Copy_Kind copy_kind, bool same_partition)
         {
             // 未認証時は実行させないように
-            if (!JALSAZO_Common.JalneVio.un_auth_exec_check())
+            if (!JalneVio.Form_Version.un_auth_exec_check())
             {
                 this.button_control(false);
                 return BackupDefinitions.result_kind.cancel;
@@ -1218,7 +1218,7 @@ namespace FileCompBackup
             {
                 // Any exception from the delete counts as a failed delete and is reported as
                 // move_del_err.
-                ret = JALSAZO_Common.common_file.delete_proc(src_path, false, true, true, false, false, false, null);
+                ret = JALSAZO_Common.common_file.delete_proc(src_path, (int)common.msg_disp_kind.non, false, false);
             }
             catch { }
 

@@ -35,48 +35,48 @@ namespace FileCompBackup
                     string src_disk_name;
                     string dst_disk_name;
 
-                    common_drive.ID_Kind src_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_kind].Text);
-                    common_drive.ID_Kind dst_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_kind].Text);
-                    common_drive.serial_partition_split(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_name].Text, out src_disk_seria_and_parr, out src_disk_name);
-                    common_drive.serial_partition_split(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_name].Text, out dst_disk_seria_and_parr, out dst_disk_name);
+                    common_drive.ID_Kind src_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.src_id_kind].Text);
+                    common_drive.ID_Kind dst_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.dest_id_kind].Text);
+                    common_drive.serial_partition_split(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text, out src_disk_seria_and_parr, out src_disk_name);
+                    common_drive.serial_partition_split(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text, out dst_disk_seria_and_parr, out dst_disk_name);
 
                     // A null result means the drive recorded for this job was not found, and the
                     // job is then skipped and marked comp.
-                    string Tmp_src_dir = common_drive.drive_path_change(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text, src_disk_seria_and_parr, src_disk_name);
-                    string Tmp_dst_dir = common_drive.drive_path_change(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text, dst_disk_seria_and_parr, dst_disk_name);
+                    string Tmp_src_dir = common_drive.drive_path_change(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src].Text, src_disk_seria_and_parr, src_disk_name);
+                    string Tmp_dst_dir = common_drive.drive_path_change(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text, dst_disk_seria_and_parr, dst_disk_name);
 
                     // ドライブが見つからない場合はコピーしない。
                     if (Tmp_src_dir == null || Tmp_dst_dir == null)
                     {
                         string err_msg, print_msg;
-                        string src_dst_dir_msg = "「" + item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text + "」→「" + item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text + "」";
+                        string src_dst_dir_msg = "「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」";
                         if (Tmp_src_dir == null)
                         {
-                            err_msg = "バックアップ元のドライブ「" + common_drive.ID_Kind_str[(int)src_mount_id_kind] + "：" + item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_name].Text + "」がありません。";
+                            err_msg = "バックアップ元のドライブ「" + common_drive.ID_Kind_str[(int)src_mount_id_kind] + "：" + item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text + "」がありません。";
                         }
                         else
                         {
-                            err_msg = "バックアップ先のドライブ「" + common_drive.ID_Kind_str[(int)dst_mount_id_kind] + "：" + item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_name].Text + "」がありません。";
+                            err_msg = "バックアップ先のドライブ「" + common_drive.ID_Kind_str[(int)dst_mount_id_kind] + "：" + item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text + "」がありません。";
                         }
                         // The log level is 2. The message names the missing side (source is
                         // checked first) together with both configured directories.
-                        common_log.log_output(2, DateTime.Now.ToString() + "【" + BackupDefinitions.proc_kind_str[(int)BackupDefinitions.proc_kind.drive_err] + "エラー】" + err_msg + "(" + src_dst_dir_msg + ")");
+                        common_log.log_output(2, DateTime.Now.ToString() + "【" + BackupDefinitions.proc_kind_str[(int)BackupDefinitions.proc_kind.regularly_back] + "エラー】" + err_msg + "(" + src_dst_dir_msg + ")");
                         print_msg = "バックアップ失敗" + src_dst_dir_msg;
 
                         AddLabel10Text(print_msg);
 
-                        SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.comp]);
+                        SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]);
                         return;
                     }
 
                     // 本文継続前に、実行前に確認が必要か確認
                     if (check_flg == true &&
-                        item.SubItems[(int)BackupDefinitions.Column_Kind.error].Text.Equals("有り") &&
-                        !item.SubItems[(int)BackupDefinitions.Column_Kind.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.wait_comp])    // 「定期バックアップ実行要求」の再要求ではない
+                        item.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals("有り") &&
+                        !item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait])    // 「定期バックアップ実行要求」の再要求ではない
                         )
                     {
                         // 実行の確認の間。「次回時間」の内容から要求状況を見れるようにしておく
-                        SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.exe_err_check]);
+                        SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.msg_check]);
                         // The confirmation dialog runs on a separate task, so this method can
                         // return and release the mutex while the user decides. Until then the row
                         // shows exe_err_check so the pending request can be seen in the list.
@@ -92,10 +92,10 @@ namespace FileCompBackup
                     regularly_backup_exec_flg = true;
                     // The process_exe marker is what regularly_buckup_completion searches for to
                     // find the row that finished, so only one row may hold it at a time.
-                    SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.process_exe]);
+                    SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]);
 
                     BackupDefinitions.Action_Kind action_kind;
-                    if (item.SubItems[(int)BackupDefinitions.Column_Kind.action].Text.Equals("削除有り"))
+                    if (item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals("削除有り"))
                     {
                         // 表示上「削除有り」と表記しているので、戻す
                         action_kind = BackupDefinitions.Action_Kind.copy_del;
@@ -103,7 +103,7 @@ namespace FileCompBackup
                     else
                     {
                         // バックアップ先削除有無
-                        action_kind = (BackupDefinitions.Action_Kind)Array.IndexOf(BackupDefinitions.Action_str, item.SubItems[(int)BackupDefinitions.Column_Kind.action].Text);
+                        action_kind = (BackupDefinitions.Action_Kind)Array.IndexOf(BackupDefinitions.Action_str, item.SubItems[(int)BackupDefinitions.regularly_column.action].Text);
                     }
 
                     // スクレパー機能
@@ -116,7 +116,7 @@ namespace FileCompBackup
 
                     // The copy mode text must match a Copy_Kind_str entry, because its position is
                     // the enum value.
-                    BackupDefinitions.Copy_Kind Tmp_Copy_Kind = (BackupDefinitions.Copy_Kind)Array.IndexOf(BackupDefinitions.Copy_Kind_str, item.SubItems[(int)BackupDefinitions.Column_Kind.copy_mode].Text);
+                    BackupDefinitions.Copy_Kind Tmp_Copy_Kind = (BackupDefinitions.Copy_Kind)Array.IndexOf(BackupDefinitions.Copy_Kind_str, item.SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text);
 
                     // If the comparison cannot be made, both drives are treated as the same, so
                     // auto mode then picks the same-partition copy kind.
@@ -126,28 +126,28 @@ namespace FileCompBackup
                         copy_same_partition_flg = true;
                     }
                     // コピー方法が自動の場合、同一パーティションかどうかで決定
-                    if (Tmp_Copy_Kind == BackupDefinitions.Copy_Kind.auto)
+                    if (Tmp_Copy_Kind == BackupDefinitions.Copy_Kind.non)
                     {
                         Tmp_Copy_Kind = get_copy_kind(copy_same_partition_flg);
                     }
 
                     // Any result other than allow ends the run here, and the row is set to comp at
                     // once.
-                    if (Form1Obj.buckup_proc(Tmp_src_dir, Tmp_dst_dir, scraper, BackupDefinitions.proc_kind.regularly_back, action_kind, Tmp_Copy_Kind, copy_same_drive_flg) == BackupDefinitions.Deny_Kind.allow)
+                    if (Form1Obj.buckup_proc(Tmp_src_dir, Tmp_dst_dir, scraper, BackupDefinitions.proc_kind.regularly_back, action_kind, Tmp_Copy_Kind, copy_same_drive_flg) == BackupDefinitions.result_kind.success)
                     {
-                        AddLabel10Text("バックアップ開始「" + item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text + "」→「" + item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text + "」");
+                        AddLabel10Text("バックアップ開始「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
                     }
                     else
                     {
-                        AddLabel10Text("バックアップ失敗「" + item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text + "」→「" + item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text + "」");
-                        SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.comp]);
+                        AddLabel10Text("バックアップ失敗「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
+                        SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]);
                     }
                 }
                 else
                 {
                     // This is the queue marker. regularly_buckup_completion starts the first row
                     // holding wait_comp once the running backup ends.
-                    item.SubItems[(int)BackupDefinitions.Column_Kind.next_time].Text = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.wait_comp];
+                    item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait];
                 }
             }
             finally
@@ -168,16 +168,16 @@ namespace FileCompBackup
             ListViewItem item = reg_item.item;
             int item_index = reg_item.item_index;
 
-            DialogResult ret = MessageBox.Show("「" + item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text + "」→「" + item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text + "」のバックアップを実施しますか？\n\n\tバックアップを実行する場合、「はい」\n\tバックアップしない場合、「いいえ」\nを押してください。", "定期バックアップ実行確認", MessageBoxButtons.YesNo);
+            DialogResult ret = MessageBox.Show("「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」のバックアップを実施しますか？\n\n\tバックアップを実行する場合、「はい」\n\tバックアップしない場合、「いいえ」\nを押してください。", "定期バックアップ実行確認", MessageBoxButtons.YesNo);
 
             if (DialogResult.No == ret)
             {
-                SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel]);
+                SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel]);
             }
             else if (DialogResult.Yes == ret)
             {
                 // 実行要求
-                SetViewText(item_index, (int)BackupDefinitions.Column_Kind.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.wait_comp]);
+                SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]);
             }
         }
 
@@ -213,7 +213,7 @@ namespace FileCompBackup
             // 定期バックアップ実行中の項目を確認(実行中は複数存在しない)
             foreach (ListViewItem item in listView1.Items)
             {
-                if (item.SubItems[(int)BackupDefinitions.Column_Kind.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.process_exe]))
+                if (item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]))
                 {
                     item_index = item.Index;
                     break;
@@ -247,13 +247,13 @@ namespace FileCompBackup
                 {
                     // Hourly jobs (timing text starting with the hour prefix) go back to
                     // exe_set_time. Daily and other jobs are set to tmrw.
-                    if (listView1.Items[item_index].SubItems[(int)BackupDefinitions.Column_Kind.timing].Text.IndexOf(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.hour]) == 0)
+                    if (listView1.Items[item_index].SubItems[(int)BackupDefinitions.regularly_column.timing].Text.IndexOf(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.cycle]) == 0)
                     {
-                        tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.exe_set_time];
+                        tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp_cycle];
                     }
                     else
                     {
-                        tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.tmrw];
+                        tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp];
                     }
                     fin_msg = "完了";
 
@@ -265,13 +265,13 @@ namespace FileCompBackup
                 }
                 else if (result_kind == -1)
                 {
-                    tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.comp];
+                    tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err];
                     fin_msg = "エラー";
                 }
 
-                listView1.Items[item_index].SubItems[(int)BackupDefinitions.Column_Kind.next_time].Text = tmp_next_time;
+                listView1.Items[item_index].SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = tmp_next_time;
 
-                add_regularly_history("バックアップ" + fin_msg + "「" + listView1.Items[item_index].SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text + "」→「" + listView1.Items[item_index].SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text + "」");
+                add_regularly_history("バックアップ" + fin_msg + "「" + listView1.Items[item_index].SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + listView1.Items[item_index].SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
             }
 
             // Only the first waiting row is started, with check_flg true. Because that row already
@@ -279,7 +279,7 @@ namespace FileCompBackup
             // completion.
             foreach (ListViewItem item in listView1.Items)
             {
-                if (item.SubItems[(int)BackupDefinitions.Column_Kind.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.wait_comp]))
+                if (item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]))
                 {
                     // 待機中の次の定期バックアップを実行
                     regularly_buckup_proc(item, item.Index, true);
@@ -518,7 +518,7 @@ namespace FileCompBackup
         private void button8_Click(object sender, EventArgs e)
         {
             // A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
-            JALSAZO_Common.JalneVio form = new JALSAZO_Common.JalneVio(Form1Obj.auth_ack_proc);
+            JalneVio.Form_Version form = new JalneVio.Form_Version(Form1Obj.auth_ack_proc);
             form.ShowDialog();
             form.Dispose();
         }
@@ -964,7 +964,7 @@ namespace FileCompBackup
                 // バックアップ元・先の重複チェック
                 foreach (ListViewItem item in listView1.Items)
                 {
-                    if (low_src_path.Equals(item.SubItems[(int)BackupDefinitions.Column_Kind.src_dir].Text.ToLower()) && src_media_name == item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_name].Text)
+                    if (low_src_path.Equals(item.SubItems[(int)BackupDefinitions.regularly_column.src].Text.ToLower()) && src_media_name == item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text)
                     {
                         msg = (item.Index + 1).ToString() + "つ目の設定とバックアップ元が重複しています。上書きしますか？" + "\n" + "\t上書きする場合は「はい」" + "\n" + "\t新規登録する場合は「いいえ」" + "\n" + "\tキャンセルする場合は「キャンセル」" + "\n" + "を押してください。";
 
@@ -982,12 +982,12 @@ namespace FileCompBackup
                         break;
                     }
 
-                    if (low_dst_path.Equals(item.SubItems[(int)BackupDefinitions.Column_Kind.dst_dir].Text.ToLower()) && dst_media_name == item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_name].Text)
+                    if (low_dst_path.Equals(item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text.ToLower()) && dst_media_name == item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text)
                     {
                         msg = (item.Index + 1).ToString() + "つ目の設定とバックアップ先が重複しております。" + "\n" + "バックアップは可能ですが、継続しますか？";
-                        // The copy-only advice is added when the new job or the matching row uses
-                        // copy_only.
-                        if (radioButton21.Checked == true || item.SubItems[(int)BackupDefinitions.Column_Kind.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_only]))
+                        // The copy-only advice is added when the new job or the matching row deletes
+                        // in the destination (copy_del).
+                        if (radioButton21.Checked == true || item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_del]))
                         {
                             msg += "\n\n継続する場合、互いのデータを削除させないために、動作モード「コピーのみ」でご利用ください。";
                         }
@@ -1015,11 +1015,11 @@ namespace FileCompBackup
 
                 if (radioButton15.Checked == true)
                 {
-                    timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.day];
+                    timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.startup];
                 }
                 else
                 {
-                    timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.hour];
+                    timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.cycle];
                 }
                 // The result is built as the day or hour prefix, timing_start, the interval value,
                 // the unit from comboBox1, then timing_end.
@@ -1027,7 +1027,7 @@ namespace FileCompBackup
             }
             else
             {
-                timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.dir];
+                timing_str = BackupDefinitions.timing_str[(int)BackupDefinitions.timing.perceive];
             }
 
             // A missing source or destination only asks whether to continue, since a drive may
@@ -1044,19 +1044,19 @@ namespace FileCompBackup
 
             if (radioButton20.Checked == true)
             {
-                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy];
+                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_only];
             }
             else if (radioButton21.Checked == true)
             {
-                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_only];
+                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_del];
             }
             else if (radioButton33.Checked == true)
             {
-                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.del];
+                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.move_only];
             }
             else if (radioButton34.Checked == true)
             {
-                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.del_only];
+                action_str = BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.move_del];
             }
 
             if (radioButton18.Checked == true)
@@ -1080,10 +1080,10 @@ namespace FileCompBackup
                 ListViewItem tmp_item = listView1.Items[ins_index];
                 string settings_msg = string.Empty;
 
-                common_drive.ID_Kind src_id_val_pri = common_drive.get_id_kind(tmp_item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_kind].Text);
-                string src_media_name_pri = tmp_item.SubItems[(int)BackupDefinitions.Column_Kind.src_disk_name].Text;
-                common_drive.ID_Kind dst_id_val_pri = common_drive.get_id_kind(tmp_item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_kind].Text);
-                string dst_media_name_pri = tmp_item.SubItems[(int)BackupDefinitions.Column_Kind.dst_disk_name].Text;
+                common_drive.ID_Kind src_id_val_pri = common_drive.get_id_kind(tmp_item.SubItems[(int)BackupDefinitions.regularly_column.src_id_kind].Text);
+                string src_media_name_pri = tmp_item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text;
+                common_drive.ID_Kind dst_id_val_pri = common_drive.get_id_kind(tmp_item.SubItems[(int)BackupDefinitions.regularly_column.dest_id_kind].Text);
+                string dst_media_name_pri = tmp_item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text;
 
                 // A change in drive identity is reported only when the row already had a media
                 // name and the new one differs.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using JALSAZO_Common;
-using JALSAZO_Windows;
 
 namespace FileCompBackup
 {
@@ -830,7 +829,7 @@ namespace FileCompBackup
                 menu_enable = true;
                 // Only a numeric column 5 is copied into the timer box; otherwise the box keeps
                 // its previous text.
-                if (0 < common.long_str_judge(listitem.SubItems[5].Text, ref time))
+                if (0 < common.int_str_judge(listitem.SubItems[5].Text, ref time))
                 {
                     TimerSetStripTextBox1.Text = time.ToString();
                 }

@@ -6,7 +6,7 @@ using System.Threading;
 using Microsoft.VisualBasic;
 using System.Collections.Generic;
 
-using KHF_Common;
+using JALSAZO_Common;
 using Microsoft.Win32;
 
 namespace FileCompBackup{
@@ -239,6 +239,14 @@ namespace FileCompBackup{
         /// </summary>
         public  int interval_watch_time = 60;
         /// <summary>
+        /// Seconds counted by timer1_Tick that do not yet make a whole minute.
+        /// </summary>
+        private int total_watch_time = 0;
+        /// <summary>
+        /// Lets one scheduled job at a time decide whether to start.
+        /// </summary>
+        private Mutex backupMutex = new Mutex();
+        /// <summary>
         /// Needs the main form, whose controls and down_form setting_info_make reads.
         /// </summary>
         public Form2(Form1 f_obj){
@@ -253,7 +261,7 @@ namespace FileCompBackup{
             common_form.combo_add( comboBox1, BackupDefinitions.unit_time_str, BackupDefinitions.unit_time_str[1], true );
 
             // ファイルエンコードコンボボックス初期設定
-            KHF_Common.common_encode.set_encode_str_for_comboBox( comboBox3, 0 );
+            JALSAZO_Common.common_encode.set_encode_str_for_comboBox( comboBox3, 0 );
 
             common_priority.priority_str_set( comboBox2 );
 
@@ -442,9 +450,9 @@ namespace FileCompBackup{
                 // common_save.err_msg can hold text even after a successful save. It is always
                 // logged, and shown only when disp_flg is true.
                 if ( String.IsNullOrEmpty(common_save.err_msg ) == false ) {
-                    KHF_Common.common_log.log_output(2, DateTime.Now.ToString() + "【設定ファイル保存情報】" + KHF_Common.common_save.err_msg );
+                    JALSAZO_Common.common_log.log_output(2, DateTime.Now.ToString() + "【設定ファイル保存情報】" + JALSAZO_Common.common_save.err_msg );
                     if ( disp_flg == true ) {
-                        MessageBox.Show(  "設定ファイルの生成に一部失敗しました。\n\n" + KHF_Common.common_save.err_msg,
+                        MessageBox.Show(  "設定ファイルの生成に一部失敗しました。\n\n" + JALSAZO_Common.common_save.err_msg,
                                             "設定保存情報",
                                             MessageBoxButtons.OK
                                         );
@@ -453,9 +461,9 @@ namespace FileCompBackup{
             }
             else {
                 // 失敗
-                KHF_Common.common_log.log_output(2, DateTime.Now.ToString() + "【設定ファイル保存エラー】" + KHF_Common.common_save.err_msg );
+                JALSAZO_Common.common_log.log_output(2, DateTime.Now.ToString() + "【設定ファイル保存エラー】" + JALSAZO_Common.common_save.err_msg );
                 if ( disp_flg == true ) {
-                    MessageBox.Show(  "設定ファイルの生成に失敗しました。\n\n" + KHF_Common.common_save.err_msg,
+                    MessageBox.Show(  "設定ファイルの生成に失敗しました。\n\n" + JALSAZO_Common.common_save.err_msg,
                                         "設定保存エラー",
                                         MessageBoxButtons.OK
                                     );
@@ -610,13 +618,13 @@ namespace FileCompBackup{
             // source and destination drives being present, not to a countdown.
             if ( BackupDefinitions.timing_str[2].Equals(timing)){
                 // 起動時
-                common_drive.ID_Kind src_kind = KHF_Common.common_drive.get_id_kind(item.SubItems[6].Text);
+                common_drive.ID_Kind src_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[6].Text);
                 string src_search_id;
                 string src_partition;
                 common_drive.serial_partition_split(src_kind, item.SubItems[7].Text, out src_search_id, out src_partition);
 
 
-                common_drive.ID_Kind dest_kind = KHF_Common.common_drive.get_id_kind(item.SubItems[8].Text);
+                common_drive.ID_Kind dest_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[8].Text);
                 string dest_search_id;
                 string dest_partition;
                 common_drive.serial_partition_split(dest_kind, item.SubItems[9].Text, out dest_search_id, out dest_partition);
@@ -688,7 +696,7 @@ namespace FileCompBackup{
                         // バックアップ実行即
                         regularly_buckup_proc( item, item.Index, true);
                         return;
-                    } else if ( common.long_str_judge(stat,ref opt_status) <= 0 ){
+                    } else if ( common.int_str_judge(stat,ref opt_status) <= 0 ){
                         // 負数指定
                         MessageBox.Show(    "「" + item.SubItems[0].Text + "」→「" + item.SubItems[1].Text + "」の" + "次回実行時間の設定に異常があります。\n" +
                                                 "次回時間をクリアします。",

@@ -7,9 +7,11 @@ using System.IO;
 using System.ComponentModel;
 using Microsoft.VisualBasic.FileIO;
 
-namespace FileCompBackup
+using static JALSAZO_Common.common_form;
+
+namespace JALSAZO_Common
 {
-	class common
+	public partial class common
 	{
         //====================================================
         // 一般的な数字で表現できる文字配列
@@ -51,68 +53,6 @@ namespace FileCompBackup
 
         public static char[] win_ng_chr = 
             new char[8] { '/', ':', '*', '"', '?', '<', '>', '|' };
- 
-        //====================================================
-        // ファイルのエンコードリスト
-        //====================================================
-        public static List<string> encode_str_list =
-                new List<string>() { "default(Shift-JIS)",          // 0
-                                "ASCII",                            // 1
-                                "BigEndianUnicode(UTF-16)",         // 2
-                                "Unicode(UTF-16)",                  // 3
-                                "UTF-32",                           // 4
-                                "UTF-7",                            // 5
-                                "UTF-8",                            // 6
-                                "EUC",                              // 7
-                                "自動判別"                          // 8
-                };
-        public static List<System.Text.Encoding> encode_code_list =
-                new List<System.Text.Encoding>() {
-                                System.Text.Encoding.Default,                // 0
-                                System.Text.Encoding.ASCII,                  // 1
-                                System.Text.Encoding.BigEndianUnicode,       // 2
-                                System.Text.Encoding.Unicode,                // 3
-                                System.Text.Encoding.UTF32,                  // 4
-                                System.Text.Encoding.UTF7,                   // 5
-                                System.Text.Encoding.UTF8,                   // 6
-                                System.Text.Encoding.GetEncoding("EUC-JP"),  // 7
-                                null                                         // 8
-                };
-
-        //=========================================
-        // ログ設定（初期値）
-        //=========================================
-
-        public static System.IO.StreamWriter log_writer = null;
-
-        private static int log_count = 0;
-
-        // ログファイル最少書き込み単位
-        public static int log_count_max = 500;
-
-        // ログ出力レベル
-        public static int log_level = 2;
-
-        // ログ出力レベル最大値
-        public static int log_level_max = 5;
-
-        // ログファイル名
-        public static string log_file_name = "err.log";
-
-        public enum log_start_kind
-        {
-            start,  // ログ収集開始
-            change, // ログファイル名変更
-        }
-
-        // ログファイル出力
-        public static bool log_output_flg = false;
-        // 参照時テキストエディタでの動作（ログ出力ファイル名変更時、閉じて開く。）
-        public static bool log_change_flg = false;
-
-        //-------------------------------ACCESS   SEMA-------
-        private static System.Threading.Mutex mut = new System.Threading.Mutex();
-        //----------------------------------------------------
 
         //====================================================
         // メッセージ表示種類
@@ -125,29 +65,6 @@ namespace FileCompBackup
             all_nomal,      // 3：アクセスエラーのみエラー表示
             all_ather,      // 4：全てエラー表示
         }
-
-        //====================================================
-        // ContextMenuStripのファイル履歴用プログレスバー
-        //====================================================
-        public class ProgressBar_info
-        {
-            public int minvalue;   // プログレスバーの最小値
-            public int maxvalue;   // プログレスバーの最大値
-            public int value;      // プログレスバーの値
-
-            // コンストラクタ
-            public ProgressBar_info(int minvalue, int maxvalue, int value)
-            {
-                this.minvalue = minvalue;
-                this.maxvalue = maxvalue;
-                this.value = value;
-            }
-        };
-        //クロススレッドのためのデリゲート
-        public delegate void SetProgressBar1Callback(ProgressBar_info prog_info);
-
-
-
 
         //-------------------------------------------
         // 拡張子を使用するものは下記のようにすること（temp_extensioなどを使用しないこと）
@@ -286,163 +203,6 @@ namespace FileCompBackup
             }
             return old_value;
         }
-
-
-        //==================================================================
-        //
-        // ファイルとフォルダのトータル値の取得
-        //
-        //
-        //
-        //     sub_count_flg : サブディレクトリ検索有無
-        //==================================================================
-        public static int file_count_proc(List<string> path_list,
-                                          bool sub_count_flg)
-        {
-            return file_count_proc(path_list, sub_count_flg, null);
-        }
-
-
-        public static int file_count_proc(List<string> path_list,
-                                          bool sub_count_flg,
-                                          SetProgressBar1Callback callback)
-        {
-            return file_count_proc(null, null, path_list,
-                                   sub_count_flg, callback);
-        }
-
-
-        public static int file_count_proc(BackgroundWorker bgWorker,
-                                          DoWorkEventArgs e,
-                                          List<string> path_list, 
-                                          bool sub_count_flg,
-                                          SetProgressBar1Callback callback)
-        {
-            int count = 0;
-
-            // Counts are added per path with no check for duplicates, so overlapping paths are
-            // counted twice. An empty list returns 0.
-            foreach (string path in path_list)
-            {
-                count += file_count_proc(bgWorker, e, path, sub_count_flg, callback);
-            }
-            return count;
-        }
-
-
-
-
-        //=======================================================
-        //
-        // 　ファイルとフォルダのトータル値の取得
-        //
-        //=======================================================
-        public static int file_count_proc(string path, 
-                                           bool sub_count_flg)
-        {
-            return file_count_main_proc(null, null, path, sub_count_flg, null, true);
-        }
-
-        public static int file_count_proc(string path, 
-                                           bool sub_count_flg,
-                                           SetProgressBar1Callback callback)
-        {
-            return file_count_main_proc(null, null, path, sub_count_flg, callback, true);
-        }
-
-        //-------------------------------------------------------
-        //
-        //  ファイルとフォルダのトータル値の取得
-		//
-		// ① path          :（入力）対象パス 
-		// ② sub_count_flg :（入力）「false：ディレクトリ直下のみ」
-        //                          「true ：サブディレクトリを含む」
-		// ② fast_flg      :（入力）「false：可能な限り正確に」
-        //                          「true ：可能な限り早く…」
-		//-------------------------------------------------------
-
-        public static int file_count_proc(BackgroundWorker bgWorker,
-                                          DoWorkEventArgs e,
-                                          string path, 
-                                          bool sub_count_flg,
-                                          SetProgressBar1Callback callback)        
-        {
-            return file_count_main_proc(bgWorker, e, path, sub_count_flg, callback, true);
-        }
-
-        /// <summary>
-        /// This counts the entries under path: files and subfolders, recursing into subfolders when
-        /// sub_count_flg is set. A file path counts as 1. A path that does not exist makes
-        /// GetFileSystemEntries throw, and the exception reaches the caller.
-        /// </summary>
-        private static int file_count_main_proc(BackgroundWorker bgWorker,
-                                                DoWorkEventArgs e,
-                                                string path, 
-                                                bool sub_count_flg,
-                                                SetProgressBar1Callback callback,
-                                                bool fast_flg)
-        {
-            int count = 0;
-            int max_count = 0;
-            int now_count = 0;
-
-            // ファイルなら常に１件をカウント値とする（sub_count_flgは関係ない）
-            if (File.Exists(path))
-            {
-                return 1;
-            }
-            else
-            {
-                // GetFileSystemEntries with "*" returns both files and directories, so every
-                // subfolder is counted once itself plus its contents when recursing.
-                string[] file_array = Directory.GetFileSystemEntries(path, common.wild_card);
-
-                // トータル値をcountにまとめる。
-                count = file_array.Length;
-               
-                // プログレスバーの最大値はフォルダ自身をプラスする。
-                max_count = count + 1;
-
-                if (sub_count_flg == true)
-                {
-                    foreach (string value in file_array)
-                    {                        
-                        // BackgroundWorkerのキャンセル判定
-                        if (bgWorker != null && bgWorker.CancellationPending)
-                        {
-                            // e is dereferenced only when bgWorker is not null, so both must be
-                            // passed together. A cancel returns 0 from this level only. An outer
-                            // level adds that 0 and then sees CancellationPending again on its
-                            // next entry.
-                            e.Cancel = true;
-                            return 0;
-                        }
-
-                        // Only the top call reports progress, because recursive calls pass
-                        // fast_flg false. The bar tracks top-level entries, not the total.
-                        if (fast_flg)
-                        {
-                            if (null != callback)
-                            {
-                                callback(new ProgressBar_info(0, max_count, ++now_count));
-                            }
-                        }
-
-                        // フォルダの場合のみ自分自身を試行する。
-                        if (Directory.Exists(value))
-                        {
-                            // Each level passes its own callback on, but with fast_flg false the
-                            // nested levels never call it.
-                            count += file_count_main_proc(bgWorker, e, value, sub_count_flg, callback, false);
-                        }
-                    }
-                }
-            }
-            return count;
-        }
-
-
-
 
         //==================================================================
         //
@@ -610,6 +370,69 @@ namespace FileCompBackup
             return size_Str;
         }
 
+        //================================================================
+        // 指定ファイルを指定ワイルドカードファイル名と比較する
+        //
+        // 現在、*のみでのチェックを行っている。
+        //================================================================
+        public static bool file_wild_match(string file_name, string wild_file_name)
+        {
+			int index = 0;
+			// Only the first '*' is treated as a wildcard. The length check requires the name to
+			// be at least as long as the pattern without its '*', so "ab*ba" cannot match "aba"
+			// through overlapping prefix and suffix.
+			if(-1 != (index = wild_file_name.IndexOf(common.wild_card[0]))
+			&& file_name.Length >= wild_file_name.Length - 1)
+			{
+				string pref = wild_file_name.Substring(0, index);
+				string suff = wild_file_name.Substring(index + 1);
+				if(pref != string.Empty && 0 != file_name.IndexOf(pref))
+				{
+					return false;
+				}
+				else if(suff == string.Empty || file_name.Length - suff.Length == file_name.LastIndexOf(suff))
+				{
+					return true;
+				}
+			}
+			else if(file_name.Equals(wild_file_name))
+			{
+				return true;
+			}
+
+            return false;
+        }
+	}
+
+	public partial class common_encode
+	{
+        //====================================================
+        // ファイルのエンコードリスト
+        //====================================================
+        public static List<string> encode_str_list =
+                new List<string>() { "default(Shift-JIS)",          // 0
+                                "ASCII",                            // 1
+                                "BigEndianUnicode(UTF-16)",         // 2
+                                "Unicode(UTF-16)",                  // 3
+                                "UTF-32",                           // 4
+                                "UTF-7",                            // 5
+                                "UTF-8",                            // 6
+                                "EUC",                              // 7
+                                "自動判別"                          // 8
+                };
+        public static List<System.Text.Encoding> encode_code_list =
+                new List<System.Text.Encoding>() {
+                                System.Text.Encoding.Default,                // 0
+                                System.Text.Encoding.ASCII,                  // 1
+                                System.Text.Encoding.BigEndianUnicode,       // 2
+                                System.Text.Encoding.Unicode,                // 3
+                                System.Text.Encoding.UTF32,                  // 4
+                                System.Text.Encoding.UTF7,                   // 5
+                                System.Text.Encoding.UTF8,                   // 6
+                                System.Text.Encoding.GetEncoding("EUC-JP"),  // 7
+                                null                                         // 8
+                };
+
         //==================================================================
         //
         // ファイルの文字エンコードを取得
@@ -634,7 +457,7 @@ namespace FileCompBackup
         /// tested before plain FF FE, or it would be taken as UTF-16LE. The returned encodings are
         /// created with throwOnInvalid set, so they raise an error on malformed bytes.
         /// </summary>
-        private static Encoding DetectEncodingFromBOM(byte[] bytes)
+        internal static Encoding DetectEncodingFromBOM(byte[] bytes)
         {
             // 先頭のバイトからBOMを判定
             if (bytes.Length < 2)
@@ -944,6 +767,453 @@ namespace FileCompBackup
             }
             return encode_kind;
         }
+	}
+
+	public partial class common_log
+	{
+        //=========================================
+        // ログ設定（初期値）
+        //=========================================
+
+        public static System.IO.StreamWriter log_writer = null;
+
+        private static int log_count = 0;
+
+        // ログファイル最少書き込み単位
+        public static int log_count_max = 500;
+
+        // ログ出力レベル
+        public static int log_level = 2;
+
+        // ログ出力レベル最大値
+        public static int log_level_max = 5;
+
+        // ログファイル名
+        public static string log_file_name = "err.log";
+
+        public enum log_start_kind
+        {
+            start,  // ログ収集開始
+            change, // ログファイル名変更
+        }
+
+        // ログファイル出力
+        public static bool log_output_flg = false;
+        // 参照時テキストエディタでの動作（ログ出力ファイル名変更時、閉じて開く。）
+        public static bool log_change_flg = false;
+
+        //-------------------------------ACCESS   SEMA-------
+        private static System.Threading.Mutex mut = new System.Threading.Mutex();
+        //----------------------------------------------------
+
+        //=====================================================================
+        // ログファイルをはじめから記録し直す。(ログ開始）
+        //
+        // ① kind          ：（入力）ログ開始種類
+        //                　　　→　0:ログファイル新規開始（通常の読み込み時と終了時）
+        //                　　　→  1:ログファイル名変更
+        // ② new_file_name ：（入力）新規ファイル名…変更時対応用にできるようだが…
+        // ③戻り値         ：（出力）処理の正否          
+        //
+        //=====================================================================
+        public static bool log_start(int kind, string new_file_name)
+        {
+            bool ret = false;
+            string old_file_name = common_log.log_file_name;
+
+
+            // On a change, the open file is closed under its old name first, so its closing line
+            // goes to the old file before the name is replaced.
+            if (((int)common_log.log_start_kind.change == kind) && (null != log_writer))
+            {
+                log_end();
+            }
+
+            // A null or empty new name keeps the current log_file_name. A rename with an empty
+            // name therefore reopens the same file.
+            if (new_file_name != null && new_file_name != string.Empty)
+            {
+                common_log.log_file_name = new_file_name;
+            }
+
+            // When logging is off, nothing is opened, ret stays false, and any writer closed above
+            // is not replaced.
+            if (common_log.log_output_flg)
+            {
+                // 初期表示時に前回ログファイルが存在する場合、ログファイルを破棄する。
+                log_file_backup();
+
+                try
+                {
+                    // A relative name resolves against the current directory at this moment. A
+                    // later change of working directory moves where the next rotation writes.
+                    string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
+					// With append set to false, the file always starts empty. The earlier contents
+					// survive only as the _old copy made by log_file_backup.
+					log_writer = new StreamWriter(fullname, false, 
+					                              System.Text.Encoding.Default);
+					if((int)common_log.log_start_kind.start == kind)
+                    {
+						// log_count is not reset here, so a count left from an earlier file
+						// carries over into the new one.
+						log_output(1, "--ログ収集開始(" + System.DateTime.Now + ")--");
+					}
+                    else if((int)common_log.log_start_kind.change == kind)
+                    {
+						log_output(1, System.DateTime.Now + "--ログファイル名変更(" 
+						                 + old_file_name + "→" + new_file_name 
+						                 + ")--");
+					}
+					ret = true;
+				}
+				catch
+				{
+					MessageBox.Show("ログファイルの生成に失敗しました。" +
+							        "設定を確認してください。", 
+							        "ログファイル生成エラー", 
+									MessageBoxButtons.OK);
+				}
+			}
+            return ret;
+        }
+
+
+        //=====================================================================
+        // ログファイルをクローズする。(ログ終了）
+        //
+        // ①戻り値         ：（出力）処理の正否          
+        //
+        //=====================================================================
+        public static bool log_end()
+        {
+            bool ret = false;
+
+			// The closing line is written before Close. log_output itself checks that the writer
+			// is not null, so this call is harmless when logging is off.
+			if(null != log_writer)
+            {
+                log_output(1, "--ログ収集終了(" + System.DateTime.Now + ")--");
+                try
+                {
+                    log_writer.Close();
+                }
+                catch
+                {
+                    MessageBox.Show("ログファイルのクローズに失敗しました。", "ログファイルクローズエラー", MessageBoxButtons.OK);
+                }
+                log_writer = null;
+            }
+            // ret is never set to true, so this method always returns false whether or not the
+            // close succeeded.
+            return ret;
+        }
+
+
+        //=====================================================================
+        // ログファイルのバックアップ処理（クローズ①、ファイル名バックアップ②）
+        //
+        // ①戻り値         ：（出力）処理の正否          
+        //
+        //=====================================================================
+        public static bool log_file_backup()
+        {
+            bool ret = false;
+          
+            if (log_writer != null)
+            {
+                try
+                {
+                    log_end();
+                }
+                catch
+                {
+                    MessageBox.Show("ログファイルのクローズに失敗しました。", "ログファイルクローズエラー", MessageBoxButtons.OK);
+                }
+            }
+
+            try
+            {
+                string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
+                if (File.Exists(fullname)) 
+                {
+                    // file_rename is called with backup_flg false. It therefore deletes an
+                    // existing err.log_old and then moves err.log onto that name. Its failures
+                    // show a message box and return false rather than throw, so ret still becomes
+                    // true.
+                    common_file.file_rename(fullname, fullname + common.backup_extension);
+                }
+                ret = true;
+            }
+            catch
+            {
+                MessageBox.Show("ログファイルの置き換えに失敗しました。", "ログファイル置き換えエラー", MessageBoxButtons.OK);
+            }
+            return ret;
+        }
+
+        //=====================================================================
+        // ログファイルにログを書き込む
+        //
+        // ① str　        ：（入力）書き込む文字列          
+        // ②　 戻り機　   ：（出力）書き込みの正否         
+        //
+        //=====================================================================
+        public static bool log_output(int level, string str)
+        {
+            bool ret = false;
+            // The mutex serializes writers, and the same thread may re-enter it because a Mutex is
+            // reentrant for its owner. log_file_backup calls log_end, which calls log_output again
+            // while the mutex is already held. The count, rotation and writer swap all happen
+            // inside the lock, so two threads cannot rotate at once.
+            mut.WaitOne();
+            try
+            {
+                if (common_log.log_output_flg && level <= common_log.log_level
+                    && null != log_writer)
+                {
+                    // Rotation happens only after the count passes log_count_max. With the default
+                    // of 500, the 502nd write in a file triggers it, so a file holds 501 lines
+                    // plus the closing line written by log_end.
+                    if (log_count > common_log.log_count_max)
+                    {
+                        try
+                        {
+                            // The count is reset before log_file_backup runs. The nested
+                            // log_output call made by log_end then sees a small count and writes
+                            // its closing line instead of starting another rotation.
+                            log_count = 0;
+                            // This closes the current writer and renames err.log to err.log_old,
+                            // replacing any older _old file. The new writer is opened afterwards,
+                            // so only two files ever exist.
+                            log_file_backup();
+                            string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
+                            log_writer = new StreamWriter(fullname, 
+                                                          false, 
+                                                          System.Text.Encoding.Default);
+                            ret = true;
+                        }
+                        catch
+                        {
+                            // The writer is set to null so later calls skip writing, and they
+                            // return false until log_start opens a new file.
+                            log_writer = null;
+                            MessageBox.Show("ログファイル切り替え時、" +
+                                            "ファイルの生成に失敗しました。", 
+					                        "ログエラー", MessageBoxButtons.OK);
+                            // An early return inside try still runs the finally block, so the
+                            // mutex is released on this path too.
+                            return false;
+                        }
+                    }
+                    else
+                    {
+                        ret = true;
+                    }
+                }
+
+                if (ret)
+                {
+                    // This line is reached only when ret is true, and that requires log_writer to
+                    // be non-null.
+                    log_writer.WriteLine(str);
+                    log_count++;
+
+                    // Only levels 0 to 2 are flushed right away. Higher levels stay buffered until
+                    // the next flush or until the file is closed, so they can be lost if the
+                    // process ends abruptly.
+                    if (2 >= level)
+                    {
+                        log_writer.Flush();
+                    }
+				}
+			}
+			finally
+			{
+				mut.ReleaseMutex();
+			}
+			return ret;
+		}
+	}
+
+	public partial class common_form
+	{
+        //====================================================
+        // ContextMenuStripのファイル履歴用プログレスバー
+        //====================================================
+        public class ProgressBar_info
+        {
+            public int minvalue;   // プログレスバーの最小値
+            public int maxvalue;   // プログレスバーの最大値
+            public int value;      // プログレスバーの値
+
+            // コンストラクタ
+            public ProgressBar_info(int minvalue, int maxvalue, int value)
+            {
+                this.minvalue = minvalue;
+                this.maxvalue = maxvalue;
+                this.value = value;
+            }
+        };
+        //クロススレッドのためのデリゲート
+        public delegate void SetProgressBar1Callback(ProgressBar_info prog_info);
+	}
+
+	public partial class common_file
+	{
+
+
+        //==================================================================
+        //
+        // ファイルとフォルダのトータル値の取得
+        //
+        //
+        //
+        //     sub_count_flg : サブディレクトリ検索有無
+        //==================================================================
+        public static int file_count_proc(List<string> path_list,
+                                          bool sub_count_flg)
+        {
+            return file_count_proc(path_list, sub_count_flg, null);
+        }
+
+
+        public static int file_count_proc(List<string> path_list,
+                                          bool sub_count_flg,
+                                          SetProgressBar1Callback callback)
+        {
+            return file_count_proc(null, null, path_list,
+                                   sub_count_flg, callback);
+        }
+
+
+        public static int file_count_proc(BackgroundWorker bgWorker,
+                                          DoWorkEventArgs e,
+                                          List<string> path_list, 
+                                          bool sub_count_flg,
+                                          SetProgressBar1Callback callback)
+        {
+            int count = 0;
+
+            // Counts are added per path with no check for duplicates, so overlapping paths are
+            // counted twice. An empty list returns 0.
+            foreach (string path in path_list)
+            {
+                count += file_count_proc(bgWorker, e, path, sub_count_flg, callback);
+            }
+            return count;
+        }
+
+
+
+
+        //=======================================================
+        //
+        // 　ファイルとフォルダのトータル値の取得
+        //
+        //=======================================================
+        public static int file_count_proc(string path, 
+                                           bool sub_count_flg)
+        {
+            return file_count_main_proc(null, null, path, sub_count_flg, null, true);
+        }
+
+        public static int file_count_proc(string path, 
+                                           bool sub_count_flg,
+                                           SetProgressBar1Callback callback)
+        {
+            return file_count_main_proc(null, null, path, sub_count_flg, callback, true);
+        }
+
+        //-------------------------------------------------------
+        //
+        //  ファイルとフォルダのトータル値の取得
+		//
+		// ① path          :（入力）対象パス 
+		// ② sub_count_flg :（入力）「false：ディレクトリ直下のみ」
+        //                          「true ：サブディレクトリを含む」
+		// ② fast_flg      :（入力）「false：可能な限り正確に」
+        //                          「true ：可能な限り早く…」
+		//-------------------------------------------------------
+
+        public static int file_count_proc(BackgroundWorker bgWorker,
+                                          DoWorkEventArgs e,
+                                          string path, 
+                                          bool sub_count_flg,
+                                          SetProgressBar1Callback callback)        
+        {
+            return file_count_main_proc(bgWorker, e, path, sub_count_flg, callback, true);
+        }
+
+        /// <summary>
+        /// This counts the entries under path: files and subfolders, recursing into subfolders when
+        /// sub_count_flg is set. A file path counts as 1. A path that does not exist makes
+        /// GetFileSystemEntries throw, and the exception reaches the caller.
+        /// </summary>
+        private static int file_count_main_proc(BackgroundWorker bgWorker,
+                                                DoWorkEventArgs e,
+                                                string path, 
+                                                bool sub_count_flg,
+                                                SetProgressBar1Callback callback,
+                                                bool fast_flg)
+        {
+            int count = 0;
+            int max_count = 0;
+            int now_count = 0;
+
+            // ファイルなら常に１件をカウント値とする（sub_count_flgは関係ない）
+            if (File.Exists(path))
+            {
+                return 1;
+            }
+            else
+            {
+                // GetFileSystemEntries with "*" returns both files and directories, so every
+                // subfolder is counted once itself plus its contents when recursing.
+                string[] file_array = Directory.GetFileSystemEntries(path, common.wild_card);
+
+                // トータル値をcountにまとめる。
+                count = file_array.Length;
+               
+                // プログレスバーの最大値はフォルダ自身をプラスする。
+                max_count = count + 1;
+
+                if (sub_count_flg == true)
+                {
+                    foreach (string value in file_array)
+                    {                        
+                        // BackgroundWorkerのキャンセル判定
+                        if (bgWorker != null && bgWorker.CancellationPending)
+                        {
+                            // e is dereferenced only when bgWorker is not null, so both must be
+                            // passed together. A cancel returns 0 from this level only. An outer
+                            // level adds that 0 and then sees CancellationPending again on its
+                            // next entry.
+                            e.Cancel = true;
+                            return 0;
+                        }
+
+                        // Only the top call reports progress, because recursive calls pass
+                        // fast_flg false. The bar tracks top-level entries, not the total.
+                        if (fast_flg)
+                        {
+                            if (null != callback)
+                            {
+                                callback(new ProgressBar_info(0, max_count, ++now_count));
+                            }
+                        }
+
+                        // フォルダの場合のみ自分自身を試行する。
+                        if (Directory.Exists(value))
+                        {
+                            // Each level passes its own callback on, but with fast_flg false the
+                            // nested levels never call it.
+                            count += file_count_main_proc(bgWorker, e, value, sub_count_flg, callback, false);
+                        }
+                    }
+                }
+            }
+            return count;
+        }
 
         //=======================================================
         // 
@@ -1140,7 +1410,7 @@ namespace FileCompBackup
 						"」にアクセスできませんでした。", 
 						"ファイルアクセスエラー", MessageBoxButtons.OK);
                 }
-                common.log_output(1, 
+                common_log.log_output(1, 
 					System.DateTime.Now + "：エラー：「" 
 					+ path + "」にアクセスできませんでした。");
                 return false;
@@ -1148,38 +1418,6 @@ namespace FileCompBackup
             return true;
         }
 
-        //================================================================
-        // 指定ファイルを指定ワイルドカードファイル名と比較する
-        //
-        // 現在、*のみでのチェックを行っている。
-        //================================================================
-        public static bool file_wild_match(string file_name, string wild_file_name)
-        {
-			int index = 0;
-			// Only the first '*' is treated as a wildcard. The length check requires the name to
-			// be at least as long as the pattern without its '*', so "ab*ba" cannot match "aba"
-			// through overlapping prefix and suffix.
-			if(-1 != (index = wild_file_name.IndexOf(common.wild_card[0]))
-			&& file_name.Length >= wild_file_name.Length - 1)
-			{
-				string pref = wild_file_name.Substring(0, index);
-				string suff = wild_file_name.Substring(index + 1);
-				if(pref != string.Empty && 0 != file_name.IndexOf(pref))
-				{
-					return false;
-				}
-				else if(suff == string.Empty || file_name.Length - suff.Length == file_name.LastIndexOf(suff))
-				{
-					return true;
-				}
-			}
-			else if(file_name.Equals(wild_file_name))
-			{
-				return true;
-			}
-
-            return false;
-        }
 
         //========================================================
         // Tracking処理
@@ -1355,7 +1593,7 @@ namespace FileCompBackup
         public static bool delete_proc(List<string> del_path, int disp_kind,
                                        bool tracking_flg)
         {
-            return common.delete_proc(del_path, disp_kind, false, tracking_flg);
+            return common_file.delete_proc(del_path, disp_kind, false, tracking_flg);
         }
 
         public static bool delete_proc(List<string> del_path, int disp_kind,
@@ -1509,7 +1747,7 @@ namespace FileCompBackup
                                                    RecycleOption.SendToRecycleBin);
                                     delete_check = true;
                                 }
-                                else if (common.DeleteDirectory(delete_file[i], disp_kind))
+                                else if (common_file.DeleteDirectory(delete_file[i], disp_kind))
                                 {
                                     delete_check = true;
                                 }
@@ -1730,233 +1968,5 @@ namespace FileCompBackup
             }
             return comm_exec_call;
         }
-                        
-        //=====================================================================
-        // ログファイルをはじめから記録し直す。(ログ開始）
-        //
-        // ① kind          ：（入力）ログ開始種類
-        //                　　　→　0:ログファイル新規開始（通常の読み込み時と終了時）
-        //                　　　→  1:ログファイル名変更
-        // ② new_file_name ：（入力）新規ファイル名…変更時対応用にできるようだが…
-        // ③戻り値         ：（出力）処理の正否          
-        //
-        //=====================================================================
-        public static bool log_start(int kind, string new_file_name)
-        {
-            bool ret = false;
-            string old_file_name = common.log_file_name;
-
-
-            // On a change, the open file is closed under its old name first, so its closing line
-            // goes to the old file before the name is replaced.
-            if (((int)common.log_start_kind.change == kind) && (null != log_writer))
-            {
-                log_end();
-            }
-
-            // A null or empty new name keeps the current log_file_name. A rename with an empty
-            // name therefore reopens the same file.
-            if (new_file_name != null && new_file_name != string.Empty)
-            {
-                common.log_file_name = new_file_name;
-            }
-
-            // When logging is off, nothing is opened, ret stays false, and any writer closed above
-            // is not replaced.
-            if (common.log_output_flg)
-            {
-                // 初期表示時に前回ログファイルが存在する場合、ログファイルを破棄する。
-                log_file_backup();
-
-                try
-                {
-                    // A relative name resolves against the current directory at this moment. A
-                    // later change of working directory moves where the next rotation writes.
-                    string fullname = System.IO.Path.GetFullPath(common.log_file_name);
-					// With append set to false, the file always starts empty. The earlier contents
-					// survive only as the _old copy made by log_file_backup.
-					log_writer = new StreamWriter(fullname, false, 
-					                              System.Text.Encoding.Default);
-					if((int)common.log_start_kind.start == kind)
-                    {
-						// log_count is not reset here, so a count left from an earlier file
-						// carries over into the new one.
-						log_output(1, "--ログ収集開始(" + System.DateTime.Now + ")--");
-					}
-                    else if((int)common.log_start_kind.change == kind)
-                    {
-						log_output(1, System.DateTime.Now + "--ログファイル名変更(" 
-						                 + old_file_name + "→" + new_file_name 
-						                 + ")--");
-					}
-					ret = true;
-				}
-				catch
-				{
-					MessageBox.Show("ログファイルの生成に失敗しました。" +
-							        "設定を確認してください。", 
-							        "ログファイル生成エラー", 
-									MessageBoxButtons.OK);
-				}
-			}
-            return ret;
-        }
-
-
-        //=====================================================================
-        // ログファイルをクローズする。(ログ終了）
-        //
-        // ①戻り値         ：（出力）処理の正否          
-        //
-        //=====================================================================
-        public static bool log_end()
-        {
-            bool ret = false;
-
-			// The closing line is written before Close. log_output itself checks that the writer
-			// is not null, so this call is harmless when logging is off.
-			if(null != log_writer)
-            {
-                log_output(1, "--ログ収集終了(" + System.DateTime.Now + ")--");
-                try
-                {
-                    log_writer.Close();
-                }
-                catch
-                {
-                    MessageBox.Show("ログファイルのクローズに失敗しました。", "ログファイルクローズエラー", MessageBoxButtons.OK);
-                }
-                log_writer = null;
-            }
-            // ret is never set to true, so this method always returns false whether or not the
-            // close succeeded.
-            return ret;
-        }
-
-
-        //=====================================================================
-        // ログファイルのバックアップ処理（クローズ①、ファイル名バックアップ②）
-        //
-        // ①戻り値         ：（出力）処理の正否          
-        //
-        //=====================================================================
-        public static bool log_file_backup()
-        {
-            bool ret = false;
-          
-            if (log_writer != null)
-            {
-                try
-                {
-                    log_end();
-                }
-                catch
-                {
-                    MessageBox.Show("ログファイルのクローズに失敗しました。", "ログファイルクローズエラー", MessageBoxButtons.OK);
-                }
-            }
-
-            try
-            {
-                string fullname = System.IO.Path.GetFullPath(common.log_file_name);
-                if (File.Exists(fullname)) 
-                {
-                    // file_rename is called with backup_flg false. It therefore deletes an
-                    // existing err.log_old and then moves err.log onto that name. Its failures
-                    // show a message box and return false rather than throw, so ret still becomes
-                    // true.
-                    common.file_rename(fullname, fullname + common.backup_extension);
-                }
-                ret = true;
-            }
-            catch
-            {
-                MessageBox.Show("ログファイルの置き換えに失敗しました。", "ログファイル置き換えエラー", MessageBoxButtons.OK);
-            }
-            return ret;
-        }
-
-        //=====================================================================
-        // ログファイルにログを書き込む
-        //
-        // ① str　        ：（入力）書き込む文字列          
-        // ②　 戻り機　   ：（出力）書き込みの正否         
-        //
-        //=====================================================================
-        public static bool log_output(int level, string str)
-        {
-            bool ret = false;
-            // The mutex serializes writers, and the same thread may re-enter it because a Mutex is
-            // reentrant for its owner. log_file_backup calls log_end, which calls log_output again
-            // while the mutex is already held. The count, rotation and writer swap all happen
-            // inside the lock, so two threads cannot rotate at once.
-            mut.WaitOne();
-            try
-            {
-                if (common.log_output_flg && level <= common.log_level
-                    && null != log_writer)
-                {
-                    // Rotation happens only after the count passes log_count_max. With the default
-                    // of 500, the 502nd write in a file triggers it, so a file holds 501 lines
-                    // plus the closing line written by log_end.
-                    if (log_count > common.log_count_max)
-                    {
-                        try
-                        {
-                            // The count is reset before log_file_backup runs. The nested
-                            // log_output call made by log_end then sees a small count and writes
-                            // its closing line instead of starting another rotation.
-                            log_count = 0;
-                            // This closes the current writer and renames err.log to err.log_old,
-                            // replacing any older _old file. The new writer is opened afterwards,
-                            // so only two files ever exist.
-                            log_file_backup();
-                            string fullname = System.IO.Path.GetFullPath(common.log_file_name);
-                            log_writer = new StreamWriter(fullname, 
-                                                          false, 
-                                                          System.Text.Encoding.Default);
-                            ret = true;
-                        }
-                        catch
-                        {
-                            // The writer is set to null so later calls skip writing, and they
-                            // return false until log_start opens a new file.
-                            log_writer = null;
-                            MessageBox.Show("ログファイル切り替え時、" +
-                                            "ファイルの生成に失敗しました。", 
-					                        "ログエラー", MessageBoxButtons.OK);
-                            // An early return inside try still runs the finally block, so the
-                            // mutex is released on this path too.
-                            return false;
-                        }
-                    }
-                    else
-                    {
-                        ret = true;
-                    }
-                }
-
-                if (ret)
-                {
-                    // This line is reached only when ret is true, and that requires log_writer to
-                    // be non-null.
-                    log_writer.WriteLine(str);
-                    log_count++;
-
-                    // Only levels 0 to 2 are flushed right away. Higher levels stay buffered until
-                    // the next flush or until the file is closed, so they can be lost if the
-                    // process ends abruptly.
-                    if (2 >= level)
-                    {
-                        log_writer.Flush();
-                    }
-				}
-			}
-			finally
-			{
-				mut.ReleaseMutex();
-			}
-			return ret;
-		}
 	}
 }

@@ -1,0 +1,17 @@
+#!/bin/sh
+# Builds the program and the tests, then runs the tests under a virtual display with a fresh
+# HOME (Mono keeps the trial registry under $HOME/.mono/registry, so each run is a new user's).
+set -e
+cd "$(dirname "$0")/.."
+need=""
+command -v xbuild >/dev/null 2>&1 || need="$need mono-complete"
+command -v nunit-console >/dev/null 2>&1 || need="$need nunit-console"
+command -v xvfb-run >/dev/null 2>&1 || need="$need xvfb"
+if [ -n "$need" ]; then
+    apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $need
+fi
+xbuild /nologo /v:minimal FileCompBackup.csproj
+xbuild /nologo /v:minimal tests/FileCompBackup.Tests.csproj
+HOME=$(mktemp -d)
+export HOME
+xvfb-run -a -s "-screen 0 1280x1024x24" nunit-console -nologo tests/bin/FileCompBackup.Tests.dll -xml=tests/bin/TestResult.xml
