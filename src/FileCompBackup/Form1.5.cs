@@ -63,8 +63,24 @@ namespace FileCompBackup
             FormFileCompOpenObj = new FormFileCompOpen();
             down_form = new FormDownCheck();
 
+            // 前回の設定を読み込み、ログの設定を反映する
+            Form2Obj.setting_info_make();
+            common_save.load_proc(conf_file, common_encode.default_encode);
+            string load_msg = common_save.err_msg;
+            Form2Obj.reflect_proc(false);
+            if (load_msg != string.Empty)
+            {
+                common_log.log_output(2, DateTime.Now.ToString() + "【設定ファイル読み込み】" + load_msg);
+            }
+
             // 読み込み後の変更は設定変更として扱う
             Form2Obj.init_flg = false;
+
+            // 起動時に定期バックアップの監視を開始
+            if (Form2Obj.checkBox9.Checked)
+            {
+                Form2Obj.reqularly_timer_start();
+            }
 
             this.Shown += (sender, e) => file_compress_start(args);
         }
@@ -78,8 +94,20 @@ namespace FileCompBackup
             Form2Obj.Text = Form2Obj.Text.Replace(JalneVio.Form_Version.test_mode_str, string.Empty);
         }
 
+        /// <summary>
+        /// 終了時：定期バックアップ一覧を保存（保存失敗でキャンセルなら終了しない）、ログを閉じる
+        /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (Form2Obj.checkBox10.Checked)
+            {
+                Form2Obj.time_reset_proc(true);
+            }
+            if (Form2Obj.regularly_time_save_proc())
+            {
+                e.Cancel = true;
+                return;
+            }
             common_log.log_end();
         }
 

@@ -17,6 +17,10 @@ namespace FileCompBackup
         public FormDownCheck()
         {
             this.Text = "ダウンロード中判定";
+            checkBox1.Name = "checkBox1";
+            checkBox2.Name = "checkBox2";
+            listBox1.Name = "listBox1";
+            this.Controls.AddRange(new Control[] { checkBox1, checkBox2, listBox1 });
         }
 
         // 実行開始時に記録したファイルサイズ（サイズ判定なしの場合はnull）
