@@ -55,6 +55,7 @@ namespace FileCompBackup {
         private int err_result_set(Base_Param para, result_struct.Result_Kind result_kind, int src_index, bool color_change, string src_path, string dest_path, string err_msg)
         {
             int result_index = -1;
+            bool new_flg = false;
             // The given index is reused only when its entry has this exact source path. Nested
             // items reuse an ancestor's index, so a mismatch is the usual case for them.
             if (src_index != -1 
@@ -145,15 +146,17 @@ namespace FileCompBackup {
                                                     para.act_kind, src_index, para.disp_detail_flg, err_str, err_msg));
                 result_index = result_list.Count - 1;
                 color_change = true;
+                new_flg = true;
             }
             result_struct result = result_list[result_index];
             result.result_kind = result_kind;
-            // A delayed info copy is recorded and coloured but never added to the list view.
-            if (result.list_disp && result_kind != result_struct.Result_Kind.info_delay) {
+            // A new entry is added to the list view once (an existing row is only recoloured). A
+            // delayed info copy is recorded and coloured but never added.
+            if (new_flg && result.list_disp && result_kind != result_struct.Result_Kind.info_delay) {
                 add_list(result, para);
                 result.list_disp = true;
             }
-            result_set(result_kind, result_index, color_change);
+            result_set(result_kind, result_index, color_change, err_msg);
 
             return result_index;
         }
@@ -475,7 +478,7 @@ namespace FileCompBackup {
         //実行ログ格納
         private int set_list (Base_Param para, int src_index, BackupDefinitions.disp_kind kind, string src_path, string dest_path, 
                                     DateTime src_date, DateTime dest_date, long src_size, long dest_size,
-                                    byte outside_kind = 0, BackupDefinitions.disp_kind kind_backup = BackupDefinitions.disp_kind.non)
+                                    byte outside_kind = 0, BackupDefinitions.disp_kind kind_backup = BackupDefinitions.disp_kind.non, string err_str = "")
         {
             //作成済みのものと比較
             int result_index = match_result(src_path);
@@ -492,7 +495,7 @@ namespace FileCompBackup {
                 //作成済み結果リストに追記する
                 result_list.Add(new result_struct(kind, src_path, dest_path, src_date, dest_date, 
                                                     src_size, dest_size, outside_kind, kind_backup,
-                                                    para.act_kind, src_index, true, string.Empty, string.Empty));
+                                                    para.act_kind, src_index, true, err_str, string.Empty));
                 // New entries are always shown. Their parent is src_index, which is -1 for
                 // top-level items.
                 result_index = result_list.Count - 1;
@@ -614,9 +617,9 @@ namespace FileCompBackup {
 
             JALSAZO_Common.common_log.log_output(level, System.DateTime.Now.ToString() + "【" + header + level_str + "】" + err_msg);
 
-            // Every message is logged. Only levels 3 (warning) and 4 (trace) can reach the user
-            // here, and only when display is on. Levels 1 and 2 are only logged and returned.
-            if (disp_flg && 3 <= level) {
+            // Every message is logged. Errors and warnings (levels 1 to 3) reach the user when
+            // display is on; traces (level 4) are only logged and returned.
+            if (disp_flg && level <= 3) {
                 // With delay on, the text is collected in copy_err_msg instead of opening a modal
                 // box on the calling thread.
                 if (delay_flg) {

@@ -167,6 +167,11 @@ namespace FileCompBackup {
             /// スリープ回避開始
             /// </summary>
             public void sleep_evasion_start(){
+                // The timers tick only on the UI thread, so a call from DoWork is passed there.
+                if (InvokeRequired) {
+                    Invoke(new MethodInvoker(sleep_evasion_start));
+                    return;
+                }
                 // Only acts while a worker is running. It is called from inside DoWork, where
                 // IsBusy is already true.
                 if (backgroundWorker1.IsBusy || backgroundWorker2.IsBusy) {
@@ -212,6 +217,7 @@ namespace FileCompBackup {
                 // result_para is filled in the DoWork finally block; the event argument is not
                 // used to pass it back.
                 Backup_Param param = (Backup_Param)result_para;
+                sleep_evasion_end();// スリープ回避解除
                 if (0 < listView1.Items.Count) {
                     listView1.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
                 }
@@ -859,7 +865,7 @@ namespace FileCompBackup {
                                                 return ret_flg;
                                             }
                                             
-                                            if (!chenge_proc(bgWorker, e, result_index, para, outside_exe_flg, disp_flg, disp_detail_flg)) {
+                                            if (!chenge_proc(bgWorker, e, result_index, para, true, disp_flg, disp_detail_flg)) {
                                                 ret_flg = false;
                                             }
                                             break;
@@ -914,7 +920,7 @@ namespace FileCompBackup {
                 } catch (Exception ex) {
                     // Any exception marks this entry as err and returns false; children that were
                     // already handled keep their results.
-                    string err_message = set_err_msg(2, BackupDefinitions.proc_kind_str[(int)execute_kind]
+                    string err_message = set_err_msg(2, BackupDefinitions.disp_str[(int)execute_kind]
                         , "", result.source_path, result.dest_path, ex, true, 
                         para.err_disp_delay);
                     err_result_set(para, result_struct.Result_Kind.err, result_index, true, result.source_path, result.dest_path, err_message);

@@ -605,7 +605,7 @@ namespace FileCompBackup
             }
 
             // バックアップ先が空だったら、高速バックアップを通常バックアップにする
-            if (Form2Obj.groupBox6.Visible && unset_flg && Form2Obj.radioButton7.Checked)
+            if (unset_flg && Form2Obj.radioButton7.Checked)
             {
                 if (kind == BackupDefinitions.proc_kind.back)
                 {
@@ -802,6 +802,8 @@ namespace FileCompBackup
                         {
                             this.done_result_set(i);
                         }
+                        // 行の色を結果に合わせる（遅延・失敗の色のままにしない）
+                        this.result_set(result_struct.Result_Kind.non, i, true);
                     }
                     else
                     {

@@ -849,9 +849,9 @@ namespace JALSAZO_Common
                     // later change of working directory moves where the next rotation writes.
                     string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
 					// With append set to false, the file always starts empty. The earlier contents
-					// survive only as the _old copy made by log_file_backup.
+					// survive only as the old copy made by log_file_backup.
 					log_writer = new StreamWriter(fullname, false, 
-					                              System.Text.Encoding.Default);
+					                              log_encode ?? System.Text.Encoding.Default);
 					if((int)common_log.log_start_kind.start == kind)
                     {
 						// log_count is not reset here, so a count left from an earlier file
@@ -936,11 +936,9 @@ namespace JALSAZO_Common
                 string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
                 if (File.Exists(fullname)) 
                 {
-                    // file_rename is called with backup_flg false. It therefore deletes an
-                    // existing err.log_old and then moves err.log onto that name. Its failures
-                    // show a message box and return false rather than throw, so ret still becomes
-                    // true.
-                    common_file.file_rename(fullname, fullname + common.backup_extension);
+                    // The old file is kept under the name log_start's Backup_Param chooses, or
+                    // deleted when it is not to be kept (old_log_keep in common_log.cs).
+                    old_log_keep(fullname);
                 }
                 ret = true;
             }
@@ -982,14 +980,13 @@ namespace JALSAZO_Common
                             // log_output call made by log_end then sees a small count and writes
                             // its closing line instead of starting another rotation.
                             log_count = 0;
-                            // This closes the current writer and renames err.log to err.log_old,
-                            // replacing any older _old file. The new writer is opened afterwards,
-                            // so only two files ever exist.
+                            // This closes the current writer and keeps err.log as its old file
+                            // (or deletes it). The new writer is opened afterwards.
                             log_file_backup();
                             string fullname = System.IO.Path.GetFullPath(common_log.log_file_name);
                             log_writer = new StreamWriter(fullname, 
                                                           false, 
-                                                          System.Text.Encoding.Default);
+                                                          log_encode ?? System.Text.Encoding.Default);
                             ret = true;
                         }
                         catch
@@ -1206,8 +1203,15 @@ namespace JALSAZO_Common
                         if (Directory.Exists(value))
                         {
                             // Each level passes its own callback on, but with fast_flg false the
-                            // nested levels never call it.
-                            count += file_count_main_proc(bgWorker, e, value, sub_count_flg, callback, false);
+                            // nested levels never call it. A subfolder that cannot be read counts
+                            // only as itself (the comparison reports it as an error).
+                            try
+                            {
+                                count += file_count_main_proc(bgWorker, e, value, sub_count_flg, callback, false);
+                            }
+                            catch (Exception)
+                            {
+                            }
                         }
                     }
                 }

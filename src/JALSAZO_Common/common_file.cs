@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 
 namespace JALSAZO_Common
@@ -124,6 +125,7 @@ namespace JALSAZO_Common
                 Directory.SetCreationTime(path, cre_time);
                 Directory.SetLastWriteTime(path, mod_time);
                 Directory.SetLastAccessTime(path, last_time);
+                unix_time_set(path, mod_time, last_time);
             }
             else
             {
@@ -131,6 +133,7 @@ namespace JALSAZO_Common
                 File.SetCreationTime(path, cre_time);
                 File.SetLastWriteTime(path, mod_time);
                 File.SetLastAccessTime(path, last_time);
+                unix_time_set(path, mod_time, last_time);
                 if (null != fs)
                 {
                     File.SetAccessControl(path, fs);
@@ -138,6 +141,34 @@ namespace JALSAZO_Common
             }
             File.SetAttributes(path, attr);
         }
+
+        // Mono（Unix）の Set～Time はマイクロ秒までしか書かないため、DateTime の精度（100ナノ秒）で書き直す。
+        // （書き直さないと、コピーした日時が元と一致せず、比較で変更ファイルになる）
+        private static void unix_time_set(string path, DateTime mod_time, DateTime last_time)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix && unix_epoch < mod_time.ToUniversalTime() && unix_epoch < last_time.ToUniversalTime())
+            {
+                utimensat(-100, path, new timespec[] { to_timespec(last_time), to_timespec(mod_time) }, 0);    // -100：AT_FDCWD
+            }
+        }
+
+        private static readonly DateTime unix_epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        private static timespec to_timespec(DateTime time)
+        {
+            long ticks = (time.ToUniversalTime() - unix_epoch).Ticks;
+            return new timespec { tv_sec = ticks / TimeSpan.TicksPerSecond, tv_nsec = ticks % TimeSpan.TicksPerSecond * 100 };
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct timespec
+        {
+            public long tv_sec;
+            public long tv_nsec;
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int utimensat(int dirfd, string pathname, timespec[] times, int flags);
 
         //====================================================
         // ファイル削除（force_flg：読み取り専用でも削除）
