@@ -281,8 +281,9 @@ namespace FileCompBackup
             {
                 if (item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]))
                 {
-                    // 待機中の次の定期バックアップを実行
-                    regularly_buckup_proc(item, item.Index, true);
+                    // 待機中の次の定期バックアップを実行。Form1はこの呼び出しの後に実行中を解除するので、その後で開始する
+                    ListViewItem next_item = item;
+                    Form1Obj.BeginInvoke((MethodInvoker)(() => regularly_buckup_proc(next_item, next_item.Index, true)));
                     break;
                 }
             }
@@ -914,9 +915,9 @@ namespace FileCompBackup
                     }
                     else
                     {
-                        // DriveInfo is built from the first character of the root, which is the
-                        // drive letter.
-                        DriveInfo info = new DriveInfo(root.Substring(0, 1));
+                        // DriveInfo is built from the full path: its drive letter on Windows, the
+                        // mount point holding it under Mono (where every root is "/").
+                        DriveInfo info = new DriveInfo(full_src_path);
                         if (info != null)
                         {
                             src_media_name = info.VolumeLabel;
@@ -943,7 +944,7 @@ namespace FileCompBackup
                     }
                     else
                     {
-                        DriveInfo info = new DriveInfo(root.Substring(0, 1));
+                        DriveInfo info = new DriveInfo(full_dst_path);
                         if (info != null)
                         {
                             dst_media_name = info.VolumeLabel;
