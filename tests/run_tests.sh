@@ -7,10 +7,12 @@ need=""
 command -v xbuild >/dev/null 2>&1 || need="$need mono-complete"
 command -v nunit-console >/dev/null 2>&1 || need="$need nunit-console"
 command -v xvfb-run >/dev/null 2>&1 || need="$need xvfb"
+command -v gcc >/dev/null 2>&1 || need="$need gcc"
 if [ -n "$need" ]; then
     apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $need
 fi
 xbuild /nologo /v:minimal FileCompBackup.csproj
+gcc -shared -fPIC -o bin/libkernel32.so stubs/kernel32.c
 xbuild /nologo /v:minimal tests/FileCompBackup.Tests.csproj
 HOME=$(mktemp -d)
 export HOME

@@ -224,18 +224,24 @@ namespace FileCompBackup
 
 		private void tasktray_for_disp()
 		{
-			base.Visible = true;
-			// Restoring only happens from minimized; otherwise the form is just made visible.
+			// Restoring only happens from minimized; otherwise the form is just made visible. The
+			// state is set back before the form is shown: under Mono, showing a minimized form
+			// raises Resize while it is still minimized, and Form1_Resize would hide it again.
 			if (base.WindowState == FormWindowState.Minimized)
 			{
 				base.WindowState = FormWindowState.Normal;
+				base.Visible = true;
 				base.Activate();
 				this.notifyIcon1.Visible = false;
 			}
+			base.Visible = true;
 		}
 
 		private void EndToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			// The icon is taken out of the tray first: Mono's NotifyIcon stays marked visible when
+			// disposed, and its finalizer then fails on the closed display at exit.
+			this.notifyIcon1.Visible = false;
 			base.Close();
 		}
 

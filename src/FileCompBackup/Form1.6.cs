@@ -489,11 +489,11 @@ namespace FileCompBackup
         }
 
         /// <summary>
-        /// ダウンロード中のファイルか（out_kind_down）。判定は「ダウンロード中判定」で入れる。今はダウンロード中としない
+        /// ダウンロード中のファイルか（out_kind_down）。名前の照合と、実行開始時に記録したサイズ（down_form.file_data）との比較
         /// </summary>
         private bool down_check_proc(Base_Param para, FileInfo file)
         {
-            return false;
+            return common_download_check.down_check(file, para.out_setting.down_setting, down_form.file_data);
         }
 
         /// <summary>

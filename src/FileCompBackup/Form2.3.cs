@@ -882,7 +882,7 @@ namespace FileCompBackup
 
             if (numericUpDown2.Value >= 3)
             {
-                disp_str += "ディレクトリのコピー箇所やワーニング";
+                disp_str += "ディレクトリのコピー箇所やワーニング" + "\n";
             }
 
             if (numericUpDown2.Value >= 4)

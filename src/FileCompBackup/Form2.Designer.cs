@@ -1079,7 +1079,7 @@ namespace FileCompBackup{
             this.checkBox17.Name = "checkBox17";
             this.checkBox17.Size = new System.Drawing.Size(258, 16);
             this.checkBox17.TabIndex = 5;
-            this.checkBox17.Text = "ログファイルのバックアップ設定を使用する";
+            this.checkBox17.Text = "旧ログファイルを残す";
             this.checkBox17.UseVisualStyleBackColor = true;
             // 
             // groupBox33
@@ -1094,7 +1094,7 @@ namespace FileCompBackup{
             this.groupBox33.Name = "groupBox33";
             this.groupBox33.Size = new System.Drawing.Size(660, 196);
             this.groupBox33.TabIndex = 6;
-            this.groupBox33.Text = "ログファイルのバックアップ設定";
+            this.groupBox33.Text = "旧ログファイルの名前";
             // 
             // radioButton24
             // 
@@ -1105,7 +1105,7 @@ namespace FileCompBackup{
             this.radioButton24.Size = new System.Drawing.Size(126, 16);
             this.radioButton24.TabIndex = 0;
             this.radioButton24.TabStop = true;
-            this.radioButton24.Text = "世代数を制限しない";
+            this.radioButton24.Text = "日時を付けない";
             this.radioButton24.UseVisualStyleBackColor = true;
             // 
             // radioButton25
@@ -1115,7 +1115,7 @@ namespace FileCompBackup{
             this.radioButton25.Name = "radioButton25";
             this.radioButton25.Size = new System.Drawing.Size(114, 16);
             this.radioButton25.TabIndex = 1;
-            this.radioButton25.Text = "世代数を制限する";
+            this.radioButton25.Text = "日時を付ける";
             this.radioButton25.UseVisualStyleBackColor = true;
             // 
             // groupBox34
@@ -1127,7 +1127,7 @@ namespace FileCompBackup{
             this.groupBox34.Name = "groupBox34";
             this.groupBox34.Size = new System.Drawing.Size(160, 58);
             this.groupBox34.TabIndex = 2;
-            this.groupBox34.Text = "上限";
+            this.groupBox34.Text = "日時付きの旧ログ";
             // 
             // label5
             // 
@@ -1136,13 +1136,14 @@ namespace FileCompBackup{
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(41, 12);
             this.label5.TabIndex = 0;
-            this.label5.Text = "最大数";
+            this.label5.Text = "残す数";
             // 
             // textBox5
             // 
             this.textBox5.Location = new System.Drawing.Point(60, 24);
             this.textBox5.Name = "textBox5";
             this.textBox5.Size = new System.Drawing.Size(80, 19);
+            this.toolTip1.SetToolTip(this.textBox5, "0：無制限");
             this.textBox5.TabIndex = 1;
             this.textBox5.Text = "0";
             this.textBox5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
@@ -1200,7 +1201,7 @@ namespace FileCompBackup{
             this.groupBox35.Name = "groupBox35";
             this.groupBox35.Size = new System.Drawing.Size(322, 168);
             this.groupBox35.TabIndex = 4;
-            this.groupBox35.Text = "バックアップファイル保存先";
+            this.groupBox35.Text = "付け加える文字列";
             // 
             // radioButton26
             // 
@@ -1211,7 +1212,7 @@ namespace FileCompBackup{
             this.radioButton26.Size = new System.Drawing.Size(150, 16);
             this.radioButton26.TabIndex = 0;
             this.radioButton26.TabStop = true;
-            this.radioButton26.Text = "カレントディレクトリ基準";
+            this.radioButton26.Text = "同名があれば上書きする";
             this.radioButton26.UseVisualStyleBackColor = true;
             // 
             // radioButton27
@@ -1221,7 +1222,7 @@ namespace FileCompBackup{
             this.radioButton27.Name = "radioButton27";
             this.radioButton27.Size = new System.Drawing.Size(150, 16);
             this.radioButton27.TabIndex = 1;
-            this.radioButton27.Text = "ランチャーのフォルダ基準";
+            this.radioButton27.Text = "同名があれば連番を付ける";
             this.radioButton27.UseVisualStyleBackColor = true;
             // 
             // label18
@@ -1231,7 +1232,7 @@ namespace FileCompBackup{
             this.label18.Name = "label18";
             this.label18.Size = new System.Drawing.Size(77, 12);
             this.label18.TabIndex = 2;
-            this.label18.Text = "保存先フォルダ";
+            this.label18.Text = "文字列（空なら「_old」）";
             // 
             // textBox13
             // 

@@ -6,25 +6,18 @@ using JALSAZO_Common;
 namespace FileCompBackup
 {
     /// <summary>
-    /// ダウンロード中判定の設定画面
+    /// ダウンロード中判定の設定画面（設定画面の「ダウンロード中のファイルを除外する」から開く）。
+    /// checkBox1：サイズ変化で判定、checkBox2：ファイル名で判定、listBox1：ダウンロード中のファイル名
     /// </summary>
     public partial class FormDownCheck : Form
     {
-        public CheckBox checkBox1 = new CheckBox();
-        public CheckBox checkBox2 = new CheckBox();
-        public ListBox listBox1 = new ListBox();
+        // 実行開始時に記録したファイルサイズ（パス→サイズ。サイズ判定なしの場合はnull）
+        internal Dictionary<string, long> file_data = null;
 
         public FormDownCheck()
         {
-            this.Text = "ダウンロード中判定";
-            checkBox1.Name = "checkBox1";
-            checkBox2.Name = "checkBox2";
-            listBox1.Name = "listBox1";
-            this.Controls.AddRange(new Control[] { checkBox1, checkBox2, listBox1 });
+            InitializeComponent();
         }
-
-        // 実行開始時に記録したファイルサイズ（サイズ判定なしの場合はnull）
-        internal List<common_download_check.FileSizeData> file_data = null;
 
         internal void clear_file_data()
         {
@@ -33,7 +26,103 @@ namespace FileCompBackup
 
         internal void set_file_data(List<common_download_check.FileSizeData> size_list)
         {
-            file_data = size_list;
+            Dictionary<string, long> data = null;
+            if (null != size_list)
+            {
+                data = new Dictionary<string, long>();
+                foreach (common_download_check.FileSizeData item in size_list)
+                {
+                    data[item.path] = item.size;
+                }
+            }
+            file_data = data;
+        }
+
+        /// <summary>
+        /// 設定画面に変更を知らせる（保存ボタンを有効にする。読み込み中は設定画面の側で無視される）
+        /// </summary>
+        private void setting_changed(object sender, EventArgs e)
+        {
+            groupBox1.Enabled = checkBox2.Checked;
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form is Form2)
+                {
+                    ((Form2)form).change_flg_proc(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 追加：対象外ファイル名と同じ書式（「*」は1つ、または「*XYZ*」）。同じ名前（大文字小文字は区別しない）は追加しない
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            string str = textBox1.Text.Trim();
+            if (str == string.Empty)
+            {
+                return;
+            }
+            foreach (object item in listBox1.Items)
+            {
+                if (item.ToString().ToLower().Equals(str.ToLower()))
+                {
+                    MessageBox.Show("すでに登録されています。", "ダウンロード中ファイル名 重複エラー", MessageBoxButtons.OK);
+                    return;
+                }
+            }
+            int first = str.IndexOf(common.wild_card);
+            int second = (first == -1) ? -1 : str.IndexOf(common.wild_card, first + 1);
+            if (second != -1 && (first + 1 == second || first != 0 || second != str.Length - 1))
+            {
+                MessageBox.Show("ワイルドカード「*」が2つ以上で記述されており、書式が間違っています。\n2つ使う場合は、文字列を挟む(*XYZ*)場合のみ使用可能です。\n変更してください。", "ダウンロード中ファイル名 設定エラー", MessageBoxButtons.OK);
+                return;
+            }
+            listBox1.ClearSelected();
+            listBox1.Items.Add(str);
+            listBox1.SetSelected(listBox1.Items.Count - 1, true);
+            setting_changed(sender, e);
+        }
+
+        /// <summary>
+        /// 削除：選択した名前を消し、同じ位置（無ければ最後）を選択する
+        /// </summary>
+        private void button2_Click(object sender, EventArgs e)
+        {
+            int index = listBox1.SelectedIndex;
+            if (index == -1)
+            {
+                return;
+            }
+            for (int i = listBox1.SelectedIndices.Count - 1; i >= 0; i--)
+            {
+                listBox1.Items.RemoveAt(listBox1.SelectedIndices[i]);
+            }
+            if (listBox1.Items.Count > 0)
+            {
+                listBox1.SetSelected(Math.Min(index, listBox1.Items.Count - 1), true);
+            }
+            setting_changed(sender, e);
+        }
+
+        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (listBox1.SelectedItems.Count > 0)
+            {
+                textBox1.Text = listBox1.SelectedItems[0].ToString();
+            }
+        }
+
+        /// <summary>
+        /// 閉じるボタンでは隠すだけ（設定は設定画面で保存する）
+        /// </summary>
+        private void FormDownCheck_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 
 namespace JALSAZO_Common
 {
@@ -27,6 +28,37 @@ namespace JALSAZO_Common
             public bool size_check;                                 // サイズ変化で判定
             public bool name_check;                                 // ファイル名で判定
             public List<string> name_list = new List<string>();     // ダウンロード中のファイル名（ワイルドカード可）
+        }
+
+        //====================================================
+        // ダウンロード中のファイルか
+        //   name_check：名前が name_list のどれかに合う（対象外ファイル名と同じく大文字小文字は区別せず、
+        //               「*XYZ*」は XYZ を含むもの、他は「*」1つのワイルドカード）
+        //   size_check：今のサイズが開始時に記録したサイズ（start_size：パス→サイズ）と違う。
+        //               記録の無いファイル（開始後にできたもの）はサイズでは判定しない
+        //====================================================
+        public static bool down_check(FileInfo file, Down_Setting setting, Dictionary<string, long> start_size)
+        {
+            if (setting.name_check)
+            {
+                string name = file.Name.ToLowerInvariant();
+                foreach (string pattern in setting.name_list)
+                {
+                    string wild = pattern.ToLowerInvariant();
+                    if (2 < wild.Length && wild.StartsWith(common.wild_card) && wild.EndsWith(common.wild_card)
+                        ? name.Contains(wild.Substring(1, wild.Length - 2)) : common.file_wild_match(name, wild))
+                    {
+                        return true;
+                    }
+                }
+            }
+            long size;
+            if (setting.size_check && null != start_size && start_size.TryGetValue(file.FullName, out size))
+            {
+                file.Refresh();
+                return file.Exists && file.Length != size;
+            }
+            return false;
         }
 	}
 }

@@ -245,7 +245,8 @@ namespace JALSAZO_Common
         }
 
         //====================================================
-        // ファイル数のカウントとファイルサイズの記録（size_listがnullなら記録なし）
+        // ファイル数のカウントとファイルサイズの記録（size_listがnullなら記録なし）。
+        // サイズは sub_count_flg によらず下位フォルダのファイルまで記録する
         //====================================================
         public static int file_count_proc(BackgroundWorker bgWorker, DoWorkEventArgs e, string path, bool sub_count_flg,
                                           common_form.SetProgressBar1Callback callback, bool fast_flg,
@@ -254,13 +255,12 @@ namespace JALSAZO_Common
             int count = file_count_main_proc(bgWorker, e, path, sub_count_flg, callback, fast_flg);
             if (null != size_list)
             {
-                file_size_list_make(bgWorker, path, sub_count_flg, size_list);
+                file_size_list_make(bgWorker, path, size_list);
             }
             return count;
         }
 
-        private static void file_size_list_make(BackgroundWorker bgWorker, string path, bool sub_count_flg,
-                                                List<common_download_check.FileSizeData> size_list)
+        private static void file_size_list_make(BackgroundWorker bgWorker, string path, List<common_download_check.FileSizeData> size_list)
         {
             if (bgWorker != null && bgWorker.CancellationPending)
             {
@@ -273,12 +273,9 @@ namespace JALSAZO_Common
                 {
                     size_list.Add(new common_download_check.FileSizeData(file.FullName, file.Length));
                 }
-                if (sub_count_flg)
+                foreach (DirectoryInfo sub in dir.GetDirectories())
                 {
-                    foreach (DirectoryInfo sub in dir.GetDirectories())
-                    {
-                        file_size_list_make(bgWorker, sub.FullName, sub_count_flg, size_list);
-                    }
+                    file_size_list_make(bgWorker, sub.FullName, size_list);
                 }
             }
             catch

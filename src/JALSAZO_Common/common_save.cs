@@ -175,7 +175,12 @@ namespace JALSAZO_Common
                 }
             }
 
-            foreach (setting_item item in setting_list)
+            // オフにする値は後から設定する（「1つはオン」を保つチェックボックス等が、
+            // 途中ですべてオフになって別の項目をオンにしないように）
+            List<setting_item> order = new List<setting_item>();
+            order.AddRange(setting_list.FindAll(item => !off_value(blocks, item)));
+            order.AddRange(setting_list.FindAll(item => off_value(blocks, item)));
+            foreach (setting_item item in order)
             {
                 List<string> values;
                 if (blocks.TryGetValue(key(item.control), out values))
@@ -195,6 +200,12 @@ namespace JALSAZO_Common
                 err_msg = "設定ファイル「" + conf_file + "」の一部が壊れています。その項目は初期値のままです。" + err_msg;
             }
             return true;
+        }
+
+        private static bool off_value(Dictionary<string, List<string>> blocks, setting_item item)
+        {
+            List<string> values;
+            return blocks.TryGetValue(key(item.control), out values) && values.Contains("value=False");
         }
 
         // フォームの種類とコントロール名（フォームが違えば同じ名前でも別の設定）
