@@ -188,6 +188,15 @@ namespace FileCompBackup.Tests
                     Assert.AreEqual("*Thumbs.db*", f2.listBox1.Items[0], "**Thumbs.db** is refused");
                     TestUtil.Field<ToolStripMenuItem>(f2, "WildDeleteToolStripMenuItem").PerformClick();
                     Assert.AreEqual("Thumbs.db", f2.listBox1.Items[0]);
+
+                    // A file dropped on the list is an entry; on a path box of the main window, its folder
+                    string dropped = Path.Combine(TestUtil.NewDir("drop"), "x.log");
+                    TestUtil.Write(dropped, "x");
+                    DataObject data = new DataObject(DataFormats.FileDrop, new[] { dropped });
+                    TestUtil.Call(f2, "listBox1_DragDrop", f2.listBox1, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                    Assert.AreEqual(dropped, f2.listBox1.Items[1]);
+                    TestUtil.Call(form, "textBox1_DragDrop", form.textBox1, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                    Assert.AreEqual(Path.GetDirectoryName(dropped), form.textBox1.Text);
                 }
             }
             finally
