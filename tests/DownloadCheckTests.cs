@@ -70,7 +70,7 @@ namespace FileCompBackup.Tests
             CollectionAssert.AreEquivalent(new[] { "top.txt:4", "sub/grow.bin:2", "sub/deep/same.bin:1" },
                                            list.ConvertAll(d => d.path.Replace(dir + "/", "") + ":" + d.size));
 
-            FormDownCheck form = new FormDownCheck();
+            FormDownCheck form = new FormDownCheck(null);
             try
             {
                 form.set_file_data(list);

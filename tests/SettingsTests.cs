@@ -154,7 +154,7 @@ namespace FileCompBackup.Tests
                 ShowTab(f2.listBox1);
                 using (ModalCloser closer = new ModalCloser())
                 {
-                    Func<string, bool> check = s => (bool)TestUtil.Call(f2, "outside_file_check", s);
+                    Func<string, bool> check = s => f2.outside_file_check(s);
                     Assert.IsFalse(check(""));
                     Assert.IsTrue(check("*.tmp"));
                     Assert.IsTrue(check("abc*"));

@@ -61,7 +61,7 @@ namespace FileCompBackup
 
             Form2Obj = new Form2(this);
             FormFileCompOpenObj = new FormFileCompOpen();
-            down_form = new FormDownCheck();
+            down_form = new FormDownCheck(Form2Obj);
 
             // 前回の設定を読み込み、ログの設定を反映する
             Form2Obj.setting_info_make();

@@ -94,7 +94,7 @@ namespace FileCompBackup
             // 下位のディレクトリ
             foreach (DirectoryInfo item in dirs)
             {
-                if (comp_cancel_check(bgWorker, e))
+                if (fast_copy_cancel_check(bgWorker, e))
                 {
                     return true;
                 }
@@ -115,7 +115,7 @@ namespace FileCompBackup
                             continue;
                         }
                         comp_dir_proc(bgWorker, e, para, item, item2, kind, rev_flg, act_flg, result_index, disp_flg, disp_detail_flg, ref done_flg);
-                        if (comp_cancel_check(bgWorker, e))
+                        if (fast_copy_cancel_check(bgWorker, e))
                         {
                             return true;
                         }
@@ -182,7 +182,7 @@ namespace FileCompBackup
             // 下位のファイル
             foreach (FileInfo item in files)
             {
-                if (comp_cancel_check(bgWorker, e))
+                if (fast_copy_cancel_check(bgWorker, e))
                 {
                     return true;
                 }
@@ -359,16 +359,6 @@ namespace FileCompBackup
             err_result_set(para, result_struct.Result_Kind.err, result_index, true, src, rev_flg ? string.Empty : dest, err_msg);
         }
 
-        private bool comp_cancel_check(BackgroundWorker bgWorker, DoWorkEventArgs e)
-        {
-            if (bgWorker != null && bgWorker.CancellationPending)
-            {
-                e.Cancel = true;
-                return true;
-            }
-            return false;
-        }
-
         // 辿らないフォルダの中身も詳細表示では数えてあるので、その分進める
         private void comp_skip_count(DirectoryInfo dir, bool disp_detail_flg)
         {
@@ -466,26 +456,15 @@ namespace FileCompBackup
 
         /// <summary>
         /// 対象外ファイル名との照合（大文字小文字は区別しない）。
-        /// 区切りを含む指定はフルパス、それ以外は名前と比べる。「*XYZ*」は XYZ を含むもの、他は common.file_wild_match で照合
+        /// 区切りを含む指定はフルパス、それ以外は名前と比べる（common.wild_name_match）
         /// </summary>
         private static bool outside_name_match(FileSystemInfo info, string pattern)
         {
-            string wild = pattern.ToLowerInvariant();
-            string name;
-            if (wild.IndexOf('\\') != -1 || wild.IndexOf('/') != -1)
+            if (pattern.IndexOf('\\') != -1 || pattern.IndexOf('/') != -1)
             {
-                wild = wild.TrimEnd('\\', '/');
-                name = info.FullName.ToLowerInvariant().TrimEnd('\\', '/');
+                return common.wild_name_match(info.FullName.TrimEnd('\\', '/'), pattern.TrimEnd('\\', '/'));
             }
-            else
-            {
-                name = info.Name.ToLowerInvariant();
-            }
-            if (2 < wild.Length && wild.StartsWith(common.wild_card) && wild.EndsWith(common.wild_card))
-            {
-                return name.Contains(wild.Substring(1, wild.Length - 2));
-            }
-            return common.file_wild_match(name, wild);
+            return common.wild_name_match(info.Name, pattern);
         }
 
         /// <summary>

@@ -430,20 +430,22 @@ namespace FileCompBackup
         /// Rules for an exclusion entry. It must not be empty. It must not match an existing entry,
         /// compared case-insensitively. It may contain one '*' anywhere, or exactly two with one at
         /// each end and at least one character between. "*.tmp" and "*abc*" pass, while "**",
-        /// "a*b*" and "*a*b*" fail.
+        /// "a*b*" and "*a*b*" fail. The list is listBox1 unless another is given (the download-check
+        /// window's name list follows the same rules).
         /// </summary>
-        private bool outside_file_check(string str)
+        internal bool outside_file_check(string str, ListBox list = null)
         {
             int ext_file_strp, ext_file_strp1;
+            ListBox entries = list ?? listBox1;
 
             if (str == string.Empty)
             {
                 return false;
             }
 
-            for (int i = 0; i < listBox1.Items.Count; i++)
+            for (int i = 0; i < entries.Items.Count; i++)
             {
-                if (listBox1.Items[i].ToString().ToLower().Equals(str.ToLower()))
+                if (entries.Items[i].ToString().ToLower().Equals(str.ToLower()))
                 {
                     MessageBox.Show("すでに登録されています。", "対象外ファイル名 重複エラー", MessageBoxButtons.OK);
                     return false;

@@ -14,9 +14,13 @@ namespace FileCompBackup
         // 実行開始時に記録したファイルサイズ（パス→サイズ。サイズ判定なしの場合はnull）
         internal Dictionary<string, long> file_data = null;
 
-        public FormDownCheck()
+        // 変更を知らせる設定画面（名前の書式もその規則で確かめる）
+        private Form2 setting_form;
+
+        public FormDownCheck(Form2 setting_form)
         {
             InitializeComponent();
+            this.setting_form = setting_form;
         }
 
         internal void clear_file_data()
@@ -44,38 +48,17 @@ namespace FileCompBackup
         private void setting_changed(object sender, EventArgs e)
         {
             groupBox1.Enabled = checkBox2.Checked;
-            foreach (Form form in Application.OpenForms)
-            {
-                if (form is Form2)
-                {
-                    ((Form2)form).change_flg_proc(true);
-                }
-            }
+            setting_form.change_flg_proc(true);
         }
 
         /// <summary>
-        /// 追加：対象外ファイル名と同じ書式（「*」は1つ、または「*XYZ*」）。同じ名前（大文字小文字は区別しない）は追加しない
+        /// 追加：対象外ファイル名と同じ規則（設定画面の outside_file_check）で確かめる
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
             string str = textBox1.Text.Trim();
-            if (str == string.Empty)
+            if (!setting_form.outside_file_check(str, listBox1))
             {
-                return;
-            }
-            foreach (object item in listBox1.Items)
-            {
-                if (item.ToString().ToLower().Equals(str.ToLower()))
-                {
-                    MessageBox.Show("すでに登録されています。", "ダウンロード中ファイル名 重複エラー", MessageBoxButtons.OK);
-                    return;
-                }
-            }
-            int first = str.IndexOf(common.wild_card);
-            int second = (first == -1) ? -1 : str.IndexOf(common.wild_card, first + 1);
-            if (second != -1 && (first + 1 == second || first != 0 || second != str.Length - 1))
-            {
-                MessageBox.Show("ワイルドカード「*」が2つ以上で記述されており、書式が間違っています。\n2つ使う場合は、文字列を挟む(*XYZ*)場合のみ使用可能です。\n変更してください。", "ダウンロード中ファイル名 設定エラー", MessageBoxButtons.OK);
                 return;
             }
             listBox1.ClearSelected();

@@ -32,8 +32,7 @@ namespace JALSAZO_Common
 
         //====================================================
         // ダウンロード中のファイルか
-        //   name_check：名前が name_list のどれかに合う（対象外ファイル名と同じく大文字小文字は区別せず、
-        //               「*XYZ*」は XYZ を含むもの、他は「*」1つのワイルドカード）
+        //   name_check：名前が name_list のどれかに合う（対象外ファイル名と同じく common.wild_name_match）
         //   size_check：今のサイズが開始時に記録したサイズ（start_size：パス→サイズ）と違う。
         //               記録の無いファイル（開始後にできたもの）はサイズでは判定しない
         //====================================================
@@ -41,12 +40,9 @@ namespace JALSAZO_Common
         {
             if (setting.name_check)
             {
-                string name = file.Name.ToLowerInvariant();
                 foreach (string pattern in setting.name_list)
                 {
-                    string wild = pattern.ToLowerInvariant();
-                    if (2 < wild.Length && wild.StartsWith(common.wild_card) && wild.EndsWith(common.wild_card)
-                        ? name.Contains(wild.Substring(1, wild.Length - 2)) : common.file_wild_match(name, wild))
+                    if (common.wild_name_match(file.Name, pattern))
                     {
                         return true;
                     }

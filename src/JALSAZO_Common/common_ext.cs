@@ -16,6 +16,21 @@ namespace JALSAZO_Common
         {
             System.Threading.Thread.Sleep(ms);
         }
+
+        //========================================================
+        // 名前とワイルドカード指定の照合（大文字小文字は区別しない。「*XYZ*」は XYZ を含むもの、
+        // 他は file_wild_match）
+        //========================================================
+        public static bool wild_name_match(string name, string wild_name)
+        {
+            string low = name.ToLowerInvariant();
+            string wild = wild_name.ToLowerInvariant();
+            if (2 < wild.Length && wild.StartsWith(wild_card) && wild.EndsWith(wild_card))
+            {
+                return low.Contains(wild.Substring(1, wild.Length - 2));
+            }
+            return file_wild_match(low, wild);
+        }
 	}
 
 	public class common_path
