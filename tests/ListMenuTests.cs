@@ -177,6 +177,9 @@ namespace FileCompBackup.Tests
                 try
                 {
                     CompareTests.Run(form, form.button1, src, dest);
+                    // the path column clicked twice: rows no longer in result_list order
+                    TestUtil.Call(form, "listView1_ColumnClick", form.listView1, new ColumnClickEventArgs(1));
+                    TestUtil.Call(form, "listView1_ColumnClick", form.listView1, new ColumnClickEventArgs(1));
                     string dir = Path.Combine(src, "dir"), chg = Path.Combine(src, "sub/chg.txt");
                     Select(form, dir);
                     Click(form, form.ToolStripMenuItem_2);
@@ -191,6 +194,9 @@ namespace FileCompBackup.Tests
                     Assert.AreEqual("EXPLORER.EXE " + Path.Combine(src, "sub"), Opened(closer));
                     Click(form, form.ToolStripMenuItem_7);
                     Assert.AreEqual("EXPLORER.EXE " + Path.Combine(dest, "sub"), Opened(closer));
+                    form.CompDispToolStripMenuItem.PerformClick();
+                    Assert.AreEqual(chg, form.FormFileCompOpenObj.textBox1.Text);
+                    form.FormFileCompOpenObj.Hide();
                     // the destination, once backed up
                     Select(form, dir);
                     Click(form, form.ToolStripMenuItem_1);

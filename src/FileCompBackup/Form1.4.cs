@@ -67,9 +67,7 @@ namespace FileCompBackup
 			{
 				for (int i = 0; i < this.listView1.SelectedItems.Count; i++)
 				{
-					// Uses the row index straight into result_list, so the list view rows must
-					// stay in the same order as result_list.
-					path = this.result_list[this.listView1.SelectedItems[i].Index].source_path;
+					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[1].Text)].source_path;
 					path = Path.GetDirectoryName(path);
 					this.exec_proc(path, string.Empty);
 				}
@@ -118,7 +116,7 @@ namespace FileCompBackup
 			{
 				for (int i = 0; i < this.listView1.SelectedItems.Count; i++)
 				{
-					path = this.result_list[this.listView1.SelectedItems[i].Index].dest_path;
+					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[1].Text)].dest_path;
 					path = Path.GetDirectoryName(path);
 					this.exec_proc(path, string.Empty);
 				}
@@ -135,13 +133,14 @@ namespace FileCompBackup
 			foreach (object obj in this.listView1.SelectedItems)
 			{
 				ListViewItem listViewItem = (ListViewItem)obj;
-				if (this.result_list[listViewItem.Index].disp_kind == BackupDefinitions.disp_kind.chengeFile || this.result_list[listViewItem.Index].disp_kind == BackupDefinitions.disp_kind.verifyFile)
+				int index = this.match_result(listViewItem.SubItems[1].Text);
+				if (this.result_list[index].disp_kind == BackupDefinitions.disp_kind.chengeFile || this.result_list[index].disp_kind == BackupDefinitions.disp_kind.verifyFile)
 				{
 					this.FormFileCompOpenObj.Show();
 					this.FormFileCompOpenObj.Activate();
 					// Only the first selected file that is changed or verified is opened; other
 					// selected rows are ignored.
-					this.FormFileCompOpenObj.comp_disp(this.result_list[listViewItem.Index].source_path, null, this.result_list[listViewItem.Index].dest_path, null, false);
+					this.FormFileCompOpenObj.comp_disp(this.result_list[index].source_path, null, this.result_list[index].dest_path, null, false);
 					flag = true;
 					break;
 				}
