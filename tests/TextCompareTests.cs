@@ -138,6 +138,18 @@ namespace FileCompBackup.Tests
                     StringAssert.Contains("none.txt", closer.AllText);
                 }
                 Assert.AreEqual(0, form.listView1.Items.Count);
+
+                // バイナリは比較しない（同じ形のメッセージを出し、結果を消す）
+                string bin = Path.Combine(dir, "b.bin");
+                File.WriteAllBytes(bin, new byte[] { 0x41, 0x00, 0x42 });
+                form.comp_disp(sjis, null, utf8, null, false);
+                using (ModalCloser closer = new ModalCloser())
+                {
+                    form.comp_disp(sjis, null, bin, null, false);
+                    TestUtil.Pump(200);
+                    StringAssert.Contains("「" + bin + "」", closer.AllText);
+                }
+                Assert.AreEqual(0, form.listView1.Items.Count);
             }
             finally
             {

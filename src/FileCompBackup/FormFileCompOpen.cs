@@ -126,6 +126,11 @@ namespace FileCompBackup
                 MessageBox.Show("「" + path + "」が見つかりません。", "比較実行エラー", MessageBoxButtons.OK);
                 return null;
             }
+            if (!common_file.IsTextFile(path))
+            {
+                MessageBox.Show("「" + path + "」はテキストファイルではありません。", "比較実行エラー", MessageBoxButtons.OK);
+                return null;
+            }
             try
             {
                 if (null == encode)
