@@ -202,6 +202,58 @@ namespace FileCompBackup.Tests
         }
 
         [Test]
+        public void ApprovedDriveJobRunsAtNextTick()
+        {
+            string[] dirs = Dirs();
+            string label = new DriveInfo(dirs[0]).VolumeLabel;
+            using (ModalCloser closer = new ModalCloser())
+            {
+                OnSchedule(closer, (form, f2) =>
+                {
+                    closer.Answers.Enqueue(DialogResult.Yes);
+                    ListViewItem item = Row(f2, dirs, "認識時", S[4], "有り", "ボリュームラベル", label);
+                    TestUtil.Call(f2, "regularly_proc", item, 1, false, true);
+                    Assert.AreEqual(S[6], item.SubItems[NEXT].Text);
+                    TestUtil.WaitFor(() => item.SubItems[NEXT].Text == S[1], 10000, "answer Yes");
+                    TestUtil.Call(f2, "regularly_proc", item, 1, false, true);
+                    Assert.AreEqual(S[0], item.SubItems[NEXT].Text);
+                    TestUtil.WaitFor(() => !form.execute_flg, 20000, "run");
+                    Assert.AreEqual(S[3], item.SubItems[NEXT].Text, closer.AllText);
+                    Assert.IsTrue(File.Exists(Path.Combine(dirs[1], "a.txt")));
+                });
+            }
+        }
+
+        [Test]
+        public void JobDueDuringAnotherRunIsAskedBeforeItRuns()
+        {
+            string[] first = Dirs(), second = Dirs();
+            using (ModalCloser closer = new ModalCloser())
+            {
+                OnSchedule(closer, (form, f2) =>
+                {
+                    closer.Answers.Enqueue(DialogResult.Yes);
+                    ListViewItem a = Row(f2, first, "周期【5分】", "1");
+                    ListViewItem b = Row(f2, second, "周期【5分】", "1", "有り");
+                    Tick(f2);
+                    Assert.AreEqual(S[0], a.SubItems[NEXT].Text);
+                    Assert.AreEqual(S[6], b.SubItems[NEXT].Text);
+                    TestUtil.WaitFor(() => b.SubItems[NEXT].Text != S[6], 10000, "answer Yes");
+                    StringAssert.Contains("定期バックアップ実行確認", closer.AllText);
+                    TestUtil.WaitFor(() => a.SubItems[NEXT].Text == S[2] && !form.execute_flg, 20000, "first run");
+                    TestUtil.Pump(200);
+                    if (b.SubItems[NEXT].Text == S[1])
+                    {
+                        // answered after the first run ended: the next tick starts it
+                        TestUtil.Call(f2, "regularly_proc", b, 1, false, true);
+                    }
+                    TestUtil.WaitFor(() => b.SubItems[NEXT].Text == S[2] && !form.execute_flg, 20000, "second run");
+                    Assert.IsTrue(File.Exists(Path.Combine(second[1], "sub", "b.txt")));
+                });
+            }
+        }
+
+        [Test]
         public void CompletionSetsStatusAndFailedStartIsMarked()
         {
             string[] dirs = Dirs();

@@ -11,11 +11,11 @@ namespace FileCompBackup
     public partial class Form2 : Form
     {
         /// <summary>
-        /// Runs one scheduled job under backupMutex. If another backup is already executing, the
-        /// job is only queued by marking it wait_comp, and regularly_buckup_completion starts it
-        /// later. A job whose error column is "有り" first goes through a Yes/No confirmation. When
+        /// Runs one scheduled job under backupMutex. A job whose error column is "有り" first goes
+        /// through a Yes/No confirmation, also when another backup is already executing. When
         /// that job comes back already marked wait_comp, it is a re-request and the prompt is
-        /// skipped.
+        /// skipped. If another backup is executing, the job is queued by marking it wait_comp, and
+        /// regularly_buckup_completion starts it later.
         /// </summary>
         private void regularly_buckup_proc(ListViewItem item, int item_index, bool check_flg)
         {
@@ -25,6 +25,9 @@ namespace FileCompBackup
 
             try
             {
+                // 実行前に確認が必要か（「定期バックアップ実行要求」の再要求ではない）
+                bool msg_check_flg = check_flg && item.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals("有り") &&
+                    !item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]);
                 if (!Form1Obj.execute_flg)
                 {
                     bool copy_same_drive_flg;
@@ -70,10 +73,7 @@ namespace FileCompBackup
                     }
 
                     // 本文継続前に、実行前に確認が必要か確認
-                    if (check_flg == true &&
-                        item.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals("有り") &&
-                        !item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait])    // 「定期バックアップ実行要求」の再要求ではない
-                        )
+                    if (msg_check_flg)
                     {
                         // 実行の確認の間。「次回時間」の内容から要求状況を見れるようにしておく
                         SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.msg_check]);
@@ -142,6 +142,12 @@ namespace FileCompBackup
                         AddLabel10Text("バックアップ失敗「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
                         SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]);
                     }
+                }
+                else if (msg_check_flg)
+                {
+                    // 実行中のバックアップの後に回す前に確認する（はいで実行待ち、いいえでキャンセル）
+                    SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.msg_check]);
+                    Task.Factory.StartNew(() => msg_check_proc(new regularly_item(item, item.Index)));
                 }
                 else
                 {

@@ -662,6 +662,10 @@ namespace FileCompBackup{
                             return;
                         }
                     }
+                } else if ( stat.Equals(BackupDefinitions.next_time_str[1]) ) {
+                    // バックアップ実行即（実行前の確認で許可された）
+                    regularly_buckup_proc( item, item.Index, true);
+                    return;
                 }
             } else {
                 // 定期
