@@ -2,7 +2,7 @@
 # Starts FileCompBackup (building it first if needed). Arguments are passed on to the program
 # (two text files open them compared). Without a display it runs under xvfb-run.
 cd "$(dirname "$0")"
-# desktop shell stand-ins (stubs/xdg-open, stubs/EXPLORER.EXE) for opening files and folders
+# desktop shell stand-in (stubs/EXPLORER.EXE) for opening folders
 PATH="$PWD/stubs:$PATH"; export PATH
 [ -f bin/FileCompBackup.exe ] || xbuild /nologo /v:minimal FileCompBackup.csproj >/dev/null || exit 1
 # kernel32 stand-in (stubs/kernel32.c) for the sleep prevention

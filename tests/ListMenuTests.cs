@@ -17,7 +17,7 @@ namespace FileCompBackup.Tests
         [SetUp]
         public void SetUp()
         {
-            // the desktop shell stand-ins (stubs/EXPLORER.EXE, stubs/xdg-open) and their record
+            // the desktop shell stand-in (stubs/EXPLORER.EXE) and its record
             string stubs = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ListMenuTests).Assembly.Location), "../../stubs"));
             if (!Directory.Exists(stubs))
             {

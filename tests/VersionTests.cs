@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using JalneVio;
@@ -51,37 +50,25 @@ namespace FileCompBackup.Tests
             Assert.IsFalse(File.Exists(Path.Combine(Form1.root_path, "FileCompBackup.key")));
         }
 
-        [Test]
+        // Run alone with its own fresh HOME (tests/run_tests.sh): it uses this user's trial up.
+        [Test, Category("Trial")]
         public void TrialRunsAreRefusedOnceTheCountIsUsedUp()
         {
             TestUtil.StartForm1().Close();
-            string tool = Form_Version.tool_name, ver = Form_Version.file_Version, date = null;
-            int count = 0, count_b = 0, recorded = 0, recorded_b = 0;
-            Assert.IsTrue(Form_Version.reg_get(tool, ver, ref date, ref count, ref count_b));
-            FieldInfo flg = typeof(Form_Version).GetField("un_auth_exec_flg", BindingFlags.NonPublic | BindingFlags.Static);
-            object old_flg = flg.GetValue(null);
-            int old_count = Form_Version.un_auth_exec_count, runs = 0;
-            try
+            string date = null;
+            int recorded = 0, recorded_b = 0, runs = 0;
+            int old_count = Form_Version.un_auth_exec_count;
+            using (ModalCloser closer = new ModalCloser())
             {
-                using (ModalCloser closer = new ModalCloser())
+                // Each run is recorded in the registry, as the program does before a comparison or backup.
+                while (Form_Version.un_auth_exec_check() && runs < 200)
                 {
-                    // Each run is recorded in the registry, as the program does before a comparison or backup.
-                    while (Form_Version.un_auth_exec_check() && runs < 200)
-                    {
-                        runs++;
-                    }
-                    Assert.AreEqual(100 - old_count, runs);
-                    StringAssert.Contains("既定の実行回数に達しました", closer.AllText);
-                    Assert.IsTrue(Form_Version.reg_get(tool, ver, ref date, ref recorded, ref recorded_b));
-                    Assert.AreEqual(100, recorded);
+                    runs++;
                 }
-            }
-            finally
-            {
-                // back to this test user's trial as it was, for the other tests
-                Form_Version.reg_set(tool, ver, string.Empty, count, count_b);
-                Form_Version.un_auth_exec_count = old_count;
-                flg.SetValue(null, old_flg);
+                Assert.AreEqual(100 - old_count, runs);
+                StringAssert.Contains("既定の実行回数に達しました", closer.AllText);
+                Assert.IsTrue(Form_Version.reg_get(Form_Version.tool_name, Form_Version.file_Version, ref date, ref recorded, ref recorded_b));
+                Assert.AreEqual(100, recorded);
             }
         }
 

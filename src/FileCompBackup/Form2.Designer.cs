@@ -1,19 +1,9 @@
 namespace FileCompBackup{
     partial class Form2
     {
-        /// <summary>
-        /// The schedule list has 11 sub-items (BackupDefinitions.regularly_column) and Form2.cs
-        /// declares ten headers, so the header of column 5 (次回（残り分）/状態) is declared here.
-        /// </summary>
         private System.Windows.Forms.ColumnHeader columnHeader7;
 
         #region Windows フォーム デザイナで生成されたコード
-        /// <summary>
-        /// Creates every control declared in Form2.cs. All event handlers are attached at the end,
-        /// after every initial value is set, because the handlers use Form1Obj, which is still
-        /// null while this method runs. The initial Enabled states are therefore set here to match
-        /// the initial Checked states.
-        /// </summary>
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -2404,10 +2394,6 @@ namespace FileCompBackup{
             this.tabControl1.ResumeLayout(false);
             this.ResumeLayout(false);
 
-            // 
-            // Event wiring. Kept after every initial value so that no handler runs during
-            // InitializeComponent.
-            // 
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form2_FormClosing);
             this.Shown += new System.EventHandler(this.Form2_Shown);
             this.button1.Click += new System.EventHandler(this.button1_Click);

@@ -240,30 +240,6 @@ namespace FileCompBackup
         }
 
         //----------
-        // パス欄へのドロップ（テキストはそのまま、ファイルは最初の1つ）
-        //----------
-        private void textBox_DragDrop(object sender, DragEventArgs e)
-        {
-            if (e.Data.GetDataPresent(DataFormats.Text))
-            {
-                ((TextBox)sender).Text = (string)e.Data.GetData(DataFormats.Text);
-            }
-            else if (e.Data.GetDataPresent(DataFormats.FileDrop))
-            {
-                string[] s = (string[])e.Data.GetData(DataFormats.FileDrop);
-                if (s.Length > 0)
-                {
-                    ((TextBox)sender).Text = s[0];
-                }
-            }
-        }
-
-        private void textBox_DragEnter(object sender, DragEventArgs e)
-        {
-            e.Effect = DragDropEffects.All;
-        }
-
-        //----------
         // 行の列幅を画面の幅に合わせる
         //----------
         private void FormFileCompOpen_Resize(object sender, EventArgs e)
