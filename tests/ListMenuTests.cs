@@ -167,7 +167,7 @@ namespace FileCompBackup.Tests
         public void OpeningRowPathsGoesToTheShell()
         {
             string src = TestUtil.NewDir("src"), dest = TestUtil.NewDir("dst");
-            TestUtil.Write(Path.Combine(src, "dir/x.txt"), "x");
+            TestUtil.Write(Path.Combine(src, "a dir/x.txt"), "x");
             CompareTests.Same(src, dest, "sub/chg.txt", "1");
             File.WriteAllText(Path.Combine(src, "sub/chg.txt"), "22");
             TestUtil.Write(Path.Combine(src, "gone/y.txt"), "y");
@@ -180,7 +180,7 @@ namespace FileCompBackup.Tests
                     // the path column clicked twice: rows no longer in result_list order
                     TestUtil.Call(form, "listView1_ColumnClick", form.listView1, new ColumnClickEventArgs(1));
                     TestUtil.Call(form, "listView1_ColumnClick", form.listView1, new ColumnClickEventArgs(1));
-                    string dir = Path.Combine(src, "dir"), chg = Path.Combine(src, "sub/chg.txt");
+                    string dir = Path.Combine(src, "a dir"), chg = Path.Combine(src, "sub/chg.txt");
                     Select(form, dir);
                     Click(form, form.ToolStripMenuItem_2);
                     Assert.AreEqual("EXPLORER.EXE " + dir, Opened(closer));
@@ -201,7 +201,7 @@ namespace FileCompBackup.Tests
                     Select(form, dir);
                     Click(form, form.ToolStripMenuItem_1);
                     Click(form, form.ToolStripMenuItem_6);
-                    Assert.AreEqual("EXPLORER.EXE " + Path.Combine(dest, "dir"), Opened(closer));
+                    Assert.AreEqual("EXPLORER.EXE " + Path.Combine(dest, "a dir"), Opened(closer));
                     Assert.AreEqual(string.Empty, closer.AllText);
 
                     // a source that is gone gives its message

@@ -126,6 +126,8 @@ namespace FileCompBackup.Tests
                 form.comp_disp(sjis, null, utf8, null, false);
                 CollectionAssert.AreEqual(new[] { "|1|" + text[0] + "|1|" + text[0], "|2|" + text[1] + "|2|" + text[1] }, rows(form));
                 StringAssert.StartsWith("同じ内容です。", form.label3.Text);
+                // BOM付きUTF-8の判別結果はエンコードリストのUTF-8と一致する
+                CollectionAssert.Contains(common_encode.encode_code_list, common_encode.get_file_encode(write(dir, "bom.txt", Encoding.UTF8, text)));
 
                 // 指定したエンコードで読む（Shift_JISをUTF-8として読めば一致しない）
                 form.comp_disp(sjis, Encoding.UTF8, utf8, null, false);

@@ -117,14 +117,15 @@ namespace JALSAZO_Common
            
             if (i > 0)
             {
-                // More than 19 digits overflow long.Parse. The exception is swallowed, so the
-                // digit count is still returned while renban stays 0.
+                // More than 19 digits overflow long.Parse. Then 0 is returned with renban 0, as
+                // for text without digits.
                 try
                 {
                     renban = long.Parse(str.Substring(0, i));
                 }
                 catch
                 {
+                    i = 0;
                 }
             }
             return i;
@@ -454,8 +455,8 @@ namespace JALSAZO_Common
 
         /// <summary>
         /// BOM bytes are checked longest-ambiguous first. FF FE 00 00 is UTF-32LE and must be
-        /// tested before plain FF FE, or it would be taken as UTF-16LE. The returned encodings are
-        /// created with throwOnInvalid set, so they raise an error on malformed bytes.
+        /// tested before plain FF FE, or it would be taken as UTF-16LE. The returned encodings equal
+        /// the entries of encode_code_list, except UTF-32BE, which has none.
         /// </summary>
         internal static Encoding DetectEncodingFromBOM(byte[] bytes)
         {
@@ -489,7 +490,7 @@ namespace JALSAZO_Common
             // EF BB BF ならば UTF-8
             if (bytes[0] == 0xef && bytes[1] == 0xbb && bytes[2] == 0xbf)
             {
-                return new UTF8Encoding(true, true);
+                return new UTF8Encoding(true);
             }
 
             if (bytes.Length < 4)
@@ -698,9 +699,8 @@ namespace JALSAZO_Common
         //==================================================================
         public static int get_encode_index(System.Text.Encoding encode)
         {
-            // List.IndexOf compares with Encoding.Equals. The encodings returned by
-            // DetectEncodingFromBOM are built with different flags from the static ones, so they
-            // may not match and can fall back to 0.
+            // List.IndexOf compares with Encoding.Equals. UTF-32BE, which DetectEncodingFromBOM can
+            // return, has no entry and falls back to 0.
             int encode_index = encode_code_list.IndexOf(encode);
             if (encode_index < 0) encode_index = 0;
 
@@ -1928,9 +1928,10 @@ namespace JALSAZO_Common
                 return false;
             }
 
-            // 指定したファイル名にスペースが含まれていた場合の処理
+            // 指定したファイル名にスペースが含まれていた場合の処理（既存のファイル・フォルダ名は区切らない）
             // 移動後は半角スペースで区切られた残りの文字列
-            if (-1 != (com_index = file_name.IndexOf(" ")))
+            if (!File.Exists(file_name) && !Directory.Exists(file_name) &&
+                -1 != (com_index = file_name.IndexOf(" ")))
             {
                 string param_add = file_name.Substring(com_index + 1).Trim();   // スペース以降の文字列はパラメータ
 
@@ -1955,7 +1956,7 @@ namespace JALSAZO_Common
                     Directory.GetFileSystemEntries(Path.GetDirectoryName(file_name),
                                 Path.GetFileName(file_name) + ".*").Length > 0)
                 {
-                    System.Diagnostics.Process.Start("EXPLORER.EXE", file_name);
+                    System.Diagnostics.Process.Start("EXPLORER.EXE", "\"" + file_name + "\"");
                 }
                 else
                 {
