@@ -206,6 +206,15 @@ namespace FileCompBackup.Tests
                 try
                 {
                     form.Form2Obj.radioButton7.Checked = true;
+                    // with no limit on parallel copies the run is refused and the window is ready again
+                    form.Form2Obj.radioButton11.Checked = true;
+                    form.Form2Obj.checkBox12.Checked = false;
+                    CollectionAssert.IsEmpty(Run(form, src, dest));
+                    StringAssert.Contains("どちらも設定されておりません", closer.AllText);
+                    Assert.IsTrue(form.groupBox3.Enabled);
+                    closer.Texts.Clear();
+                    form.Form2Obj.radioButton10.Checked = true;
+
                     CollectionAssert.AreEqual(new[] { "new D empty", "new D sub", "new D sub2", "new F a.txt" }, Run(form, src, dest));
                     Assert.AreEqual("高速コピー終了", form.label4.Text);
                     AllDone(form);
@@ -215,6 +224,19 @@ namespace FileCompBackup.Tests
                     Assert.AreEqual(old_time, Directory.GetLastWriteTime(Path.Combine(dest, "sub/deep")));
                     Assert.AreEqual(old_time, Directory.GetLastWriteTime(Path.Combine(dest, "sub2")));
                     Assert.AreEqual(string.Empty, closer.AllText);
+
+                    // a source that is shorter than when it was listed: only what was read is written
+                    string short_path = Path.Combine(src, "short.txt");
+                    TestUtil.Write(short_path, new string('a', 1000));
+                    FileInfo short_src = new FileInfo(short_path);
+                    Assert.AreEqual(1000, short_src.Length);
+                    File.WriteAllText(short_path, new string('b', 500));
+                    Parallel_Copy_Info info = (Parallel_Copy_Info)TestUtil.Call(form, "get_para_setting", BackupDefinitions.proc_kind.comp);
+                    Backup_Param para = new Backup_Param(src, dest, BackupDefinitions.proc_kind.fast_copy, BackupDefinitions.Action_Kind.copy_only,
+                        BackupDefinitions.Copy_Kind.parallel_copy, false, false, true, true, null, null, info, true);
+                    TestUtil.Call(form, "async_copy", short_src, new FileInfo(Path.Combine(dest, "short.txt")), para, false, -1, System.Threading.CancellationToken.None);
+                    TestUtil.WaitFor(() => info.exec_count < 0, 20000, "end of copy");
+                    Assert.AreEqual(new string('b', 500), Read(dest, "short.txt"));
                 }
                 finally
                 {

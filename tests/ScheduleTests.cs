@@ -87,6 +87,12 @@ namespace FileCompBackup.Tests
                     Assert.AreEqual("a", File.ReadAllText(Path.Combine(dirs[1], "a.txt")));
                     Assert.AreEqual("b", File.ReadAllText(Path.Combine(dirs[1], "sub", "b.txt")));
                     StringAssert.Contains("バックアップ完了「" + dirs[0], History(f2));
+
+                    // a second job on the same destination that is not copy-only gets the copy-only advice
+                    TestUtil.Field<TextBox>(f2, "textBox11").Text = Path.Combine(dirs[0], "sub");
+                    TestUtil.Field<RadioButton>(f2, "radioButton34").Checked = true;
+                    TestUtil.Field<Button>(f2, "button11").PerformClick();
+                    StringAssert.Contains("動作モード「コピーのみ」", closer.AllText);
                 });
             }
         }
@@ -282,6 +288,7 @@ namespace FileCompBackup.Tests
                     Assert.AreEqual(S[7], missing.SubItems[NEXT].Text);
                     StringAssert.Contains("バックアップ失敗「" + dirs[0] + "_gone", History(f2));
                     Assert.IsFalse(form.execute_flg);
+                    Assert.IsFalse(TestUtil.Field<bool>(f2, "regularly_backup_exec_flg"), "no scheduled run left to cancel");
                 });
             }
         }

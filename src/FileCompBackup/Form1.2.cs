@@ -127,7 +127,7 @@ namespace FileCompBackup {
                         err_str = act_msg + "元の削除に失敗";
                         break;
                     case result_struct.Result_Kind.dest_del_err:
-                        err_kind = BackupDefinitions.disp_kind.move_del_err;
+                        err_kind = BackupDefinitions.disp_kind.dest_del_err;
                         err_str = act_msg + "先の削除に失敗";
                         break;
                     case result_struct.Result_Kind.access_err:
@@ -313,7 +313,7 @@ namespace FileCompBackup {
                     FileAttributes fa = source.Attributes;
                     DateTime cre_time = source.CreationTime;
                     DateTime mod_time = source.LastWriteTime;
-                    DateTime last_time = source.LastWriteTime;
+                    DateTime last_time = source.LastAccessTime;
                     System.Security.AccessControl.FileSecurity fs = source.GetAccessControl();
 
                     System.IO.File.Move(source.FullName, destination.FullName);
@@ -429,6 +429,7 @@ namespace FileCompBackup {
                         string err_msg = set_err_msg(2, "ディレクトリコピー（高速：削除）", string.Empty, string.Empty, dest_path, 
                                                         null, disp_flg, para.err_disp_delay);
                         err_result_set(para, result_struct.Result_Kind.dest_del_err, index2, false, item.FullName, dest_path, err_msg);
+                        result = false;
                     } else if(!file_parallel_copy(bgWorker, e, para, item, new System.IO.FileInfo(dest_path), 
                                                     disp_flg, index2, same_partition)){
                         result = false;

@@ -104,6 +104,7 @@ namespace FileCompBackup {
 
                     // Checked between the passes, so a cancel never starts the delete pass.
                     if (bgWorker.CancellationPending) {
+                        e.Cancel = true;
                         return;
                     }
                     // ミラーリングオプションが有効な場合に不足ファイルを比較先から削除(ダイレクト比較方式の場合は処理なし)

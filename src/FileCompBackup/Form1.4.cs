@@ -186,10 +186,16 @@ namespace FileCompBackup
 			if (base.WindowState == FormWindowState.Minimized)
 			{
 				// Minimizing hides the form and shows the tray icon; the resource name must match
-				// the embedded icon or the stream load fails.
+				// the embedded icon or the stream load fails. The icon is loaded on the first
+				// minimize only.
 				base.Visible = false;
-				Icon icon1 = new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream("FileCompBackup.Icon1.ico"));
-				this.notifyIcon1.Icon = icon1;
+				if (this.notifyIcon1.Icon == null)
+				{
+					using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("FileCompBackup.Icon1.ico"))
+					{
+						this.notifyIcon1.Icon = new Icon(stream);
+					}
+				}
 				this.notifyIcon1.Visible = true;
 				return;
 			}

@@ -142,7 +142,7 @@ namespace FileCompBackup
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show("実行準備中：", e.Message);
+                    MessageBox.Show(e.Message, "実行準備中：");
                     ret = false;
 
                 }
@@ -168,7 +168,7 @@ namespace FileCompBackup
                 this.result_para = null;
             }
 
-            return true;
+            return ret;
         }
 
         private Comp_Setting get_comp_setting()
@@ -366,6 +366,7 @@ namespace FileCompBackup
             {
                 MessageBox.Show("実行中にエラーが発生しました。" + ex.Message, "比較実行エラー", MessageBoxButtons.OK);
                 common_log.log_output(2, DateTime.Now.ToString() + "【" + BackupDefinitions.proc_kind_str[(int)kind] + "エラー】" + ex.Message);
+                exec_state_change_proc(false, kind);
             }
         }
 
@@ -626,6 +627,7 @@ namespace FileCompBackup
             Parallel_Copy_Info para = get_para_setting(kind);
             if (para == null)
             {
+                exec_state_change_proc(false, kind);
                 return BackupDefinitions.result_kind.cancel;
             }
 
@@ -646,6 +648,8 @@ namespace FileCompBackup
                 {
                     MessageBox.Show("実行中にエラーが発生しました。" + ex.Message, "エラー", MessageBoxButtons.OK);
                 }
+                exec_state_change_proc(false, kind);
+                return BackupDefinitions.result_kind.err;
             }
 
             return BackupDefinitions.result_kind.success;
@@ -1022,6 +1026,12 @@ namespace FileCompBackup
 
                             Task<int> r_ts = src_stream.ReadAsync(write_data, 0, bufsize, cancelToken);
                             r_ts.Wait();
+                            // A read of 0 bytes means the source ended early, so the copy ends
+                            // after this pass.
+                            if (0 == r_ts.Result)
+                            {
+                                async_info.remain_size = 0;
+                            }
 
 
                             if (tmp_ts1 != null)
@@ -1030,7 +1040,7 @@ namespace FileCompBackup
                             }
 
                             byte[] bf = write_data;
-                            ts1 = dest_stream.WriteAsync(bf, 0, bufsize, cancelToken);
+                            ts1 = dest_stream.WriteAsync(bf, 0, r_ts.Result, cancelToken);
 
                             if (odd_even_flg == true)
                             {
@@ -1086,7 +1096,13 @@ namespace FileCompBackup
                                 return;
                             }
 
-                            await src_stream.ReadAsync(buffer, 0, bufsize, cancelToken);
+                            int read_size = await src_stream.ReadAsync(buffer, 0, bufsize, cancelToken);
+                            // A read of 0 bytes means the source ended early, so the copy ends
+                            // after this pass.
+                            if (0 == read_size)
+                            {
+                                async_info.remain_size = 0;
+                            }
 
                             if (cancelToken.IsCancellationRequested)
                             {
@@ -1095,9 +1111,9 @@ namespace FileCompBackup
                                 return;
                             }
 
-                            await dest_stream.WriteAsync(buffer, 0, bufsize, cancelToken);
+                            await dest_stream.WriteAsync(buffer, 0, read_size, cancelToken);
 
-                            async_info.remain_size -= bufsize;
+                            async_info.remain_size -= read_size;
                         }
                     }
                 }

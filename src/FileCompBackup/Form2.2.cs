@@ -88,7 +88,7 @@ namespace FileCompBackup
                         return;
                     }
                     // This is set before the backup starts so regularly_backup_cancel can act on
-                    // it, and regularly_buckup_completion clears it.
+                    // it, and regularly_buckup_completion (or a failed start below) clears it.
                     regularly_backup_exec_flg = true;
                     // The process_exe marker is what regularly_buckup_completion searches for to
                     // find the row that finished, so only one row may hold it at a time.
@@ -131,7 +131,7 @@ namespace FileCompBackup
                         Tmp_Copy_Kind = get_copy_kind(copy_same_partition_flg);
                     }
 
-                    // Any result other than allow ends the run here, and the row is set to comp at
+                    // Any result other than success ends the run here: the row is set to err at
                     // once.
                     if (Form1Obj.buckup_proc(Tmp_src_dir, Tmp_dst_dir, scraper, BackupDefinitions.proc_kind.regularly_back, action_kind, Tmp_Copy_Kind, copy_same_drive_flg) == BackupDefinitions.result_kind.success)
                     {
@@ -141,6 +141,7 @@ namespace FileCompBackup
                     {
                         AddLabel10Text("バックアップ失敗「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
                         SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]);
+                        regularly_backup_exec_flg = false;
                     }
                 }
                 else if (msg_check_flg)
@@ -994,9 +995,9 @@ namespace FileCompBackup
                     if (low_dst_path.Equals(item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text.ToLower()) && dst_media_name == item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text)
                     {
                         msg = (item.Index + 1).ToString() + "つ目の設定とバックアップ先が重複しております。" + "\n" + "バックアップは可能ですが、継続しますか？";
-                        // The copy-only advice is added when the new job or the matching row deletes
-                        // in the destination (copy_del).
-                        if (radioButton21.Checked == true || item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_del]))
+                        // The copy-only advice is added unless both the new job and the matching row
+                        // are already copy-only.
+                        if (radioButton20.Checked == false || !item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_only]))
                         {
                             msg += "\n\n継続する場合、互いのデータを削除させないために、動作モード「コピーのみ」でご利用ください。";
                         }
