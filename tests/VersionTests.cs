@@ -86,7 +86,8 @@ namespace FileCompBackup.Tests
                 "version: 2.10\nfile: FileCompBackup_v210.zip\ninfo: smaller\n");
             TestUtil.Write(Path.Combine(dir, "FileCompBackup_v210.zip"), "v210");
             string target = Path.Combine(Form1.root_path, "FileCompBackup_v210.zip");
-            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(source_dir(), "..", "stubs", "update_server.py") + "\" 0 \"" + dir + "\"");
+            string certs = TestUtil.NewDir("cert");
+            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + Path.Combine(source_dir(), "..", "stubs", "update_server.py") + "\" 0 \"" + dir + "\" \"" + certs + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
@@ -95,6 +96,10 @@ namespace FileCompBackup.Tests
             try
             {
                 string line = server.StandardOutput.ReadLine();
+                // this user trusts the stand-in's certificate for tools.example, as in the README
+                ProcessStartInfo trust = new ProcessStartInfo("cert-sync", "--quiet --user \"" + Path.Combine(certs, "tools.example.pem") + "\"");
+                trust.UseShellExecute = false;
+                Process.Start(trust).WaitForExit();
                 Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + line.Substring(line.LastIndexOf(':') + 1));
                 WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();	// as if started with http_proxy set (Mono reads it once)
                 string shown = null;

@@ -11,7 +11,7 @@ using Microsoft.VisualBasic;
 namespace JalneVio
 {
 		public partial class Form_Version : Form {
-			private const string download_url = "http://tools.example/download/";
+			private const string download_url = "https://tools.example/download/";
 			private const string mail_url = "http://tools.example/contact/";
 			private const string home_url = "http://tools.example/";
 			private const string tool_url = "http://tools.example/pc/pc_tool.html";
