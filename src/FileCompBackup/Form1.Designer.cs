@@ -3,7 +3,7 @@ namespace FileCompBackup
     partial class Form1
     {
         /// <summary>
-        /// 必要なデザイナー変数です。（Dispose は Form1.4.cs にあります）
+        /// 必要なデザイナー変数です。（Dispose は Form1.ListMenuAndTray.cs にあります）
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
