@@ -6,10 +6,10 @@ namespace FileCompBackup
 	/// </summary>
 	class ConfDefine {
 		/// <summary>
-		/// The key text here is $CHECK_VER$, whatever the constant is called. Settings are matched
+		/// Settings are matched
 		/// on these strings, so editing one leaves values saved under the old text unmatched.
 		/// </summary>
-		public const string CHECK_TIME = "$CHECK_VER$=";
+		public const string CHECK_VER = "$CHECK_VER$=";
 		public const string SOURCE_PATH = "$source_path$=";
 		public const string DEST_PATH = "$dest_path$=";
 		public const string OUTSIDE_FILE_NAME = "$outside_file$=";

@@ -100,36 +100,36 @@ namespace FileCompBackup
                 }
                 disp_value_up(bgWorker, item.FullName, disp_flg, result_index, disp_detail_flg);
 
-                DirectoryInfo item2 = new DirectoryInfo(Path.Combine(destination.FullName, item.Name));
+                DirectoryInfo dest_item = new DirectoryInfo(Path.Combine(destination.FullName, item.Name));
                 try
                 {
-                    if (item2.Exists)
+                    if (dest_item.Exists)
                     {
                         // 対象外のフォルダには入らない（削除側は比較元の側で判定、表示は比較元の側で済み）。
                         // kind_backup は err：対象外を実行する場合はこの組を比較し直す（chenge_proc）
-                        bool out_flg = rev_flg ? (outside_kind_get(para, item2) != BackupDefinitions.out_kind_non)
-                                               : outside_check_proc(bgWorker, para, BackupDefinitions.disp_kind.err, item, item2, disp_flg, result_index);
+                        bool out_flg = rev_flg ? (outside_kind_get(para, dest_item) != BackupDefinitions.out_kind_non)
+                                               : outside_check_proc(bgWorker, para, BackupDefinitions.disp_kind.err, item, dest_item, disp_flg, result_index);
                         if (out_flg)
                         {
                             comp_skip_count(item, disp_detail_flg);
                             continue;
                         }
-                        comp_dir_proc(bgWorker, e, para, item, item2, kind, rev_flg, act_flg, result_index, disp_flg, disp_detail_flg, ref done_flg);
+                        comp_dir_proc(bgWorker, e, para, item, dest_item, kind, rev_flg, act_flg, result_index, disp_flg, disp_detail_flg, ref done_flg);
                         if (fast_copy_cancel_check(bgWorker, e))
                         {
                             return true;
                         }
 
                         // 中身の処理後に属性を比較（中身の書き込みでフォルダの日時が変わるため）
-                        if (!rev_flg && para.comp_setting.comp_attr && ((item.Attributes ^ item2.Attributes) & comp_attr_mask) != 0)
+                        if (!rev_flg && para.comp_setting.comp_attr && ((item.Attributes ^ dest_item.Attributes) & comp_attr_mask) != 0)
                         {
-                            int index = disp_flg ? set_list(para, result_index, BackupDefinitions.disp_kind.attDir, item.FullName, item2.FullName,
-                                                            item.LastWriteTime, item2.LastWriteTime, 0, 0) : -1;
+                            int index = disp_flg ? set_list(para, result_index, BackupDefinitions.disp_kind.attDir, item.FullName, dest_item.FullName,
+                                                            item.LastWriteTime, dest_item.LastWriteTime, 0, 0) : -1;
                             if (!act_flg)
                             {
                                 done_flg = false;
                             }
-                            else if (info_copy_and_result(para, item, item2, disp_flg, index, true))
+                            else if (info_copy_and_result(para, item, dest_item, disp_flg, index, true))
                             {
                                 result_set(result_struct.Result_Kind.done, index, true);
                             }
@@ -143,12 +143,12 @@ namespace FileCompBackup
                     {
                         // 新規フォルダ・削除フォルダは1行（中身は一覧にしない）
                         BackupDefinitions.disp_kind disp_kind = rev_flg ? BackupDefinitions.disp_kind.delDir : BackupDefinitions.disp_kind.newDir;
-                        if (outside_check_proc(bgWorker, para, disp_kind, item, item2, disp_flg, result_index))
+                        if (outside_check_proc(bgWorker, para, disp_kind, item, dest_item, disp_flg, result_index))
                         {
                             comp_skip_count(item, disp_detail_flg);
                             continue;
                         }
-                        int index = disp_flg ? set_list(para, result_index, disp_kind, item.FullName, item2.FullName,
+                        int index = disp_flg ? set_list(para, result_index, disp_kind, item.FullName, dest_item.FullName,
                                                         item.LastWriteTime, DateTime.MinValue, 0, 0) : -1;
                         bool ret = true;
                         if (!act_flg)
@@ -163,7 +163,7 @@ namespace FileCompBackup
                         }
                         else
                         {
-                            ret = dir_copy(bgWorker, e, para, item, item2, para.act_kind, para.copy_kind, disp_flg, disp_detail_flg, index, para.same_partition);
+                            ret = dir_copy(bgWorker, e, para, item, dest_item, para.act_kind, para.copy_kind, disp_flg, disp_detail_flg, index, para.same_partition);
                         }
                         if (!ret)
                         {
@@ -173,7 +173,7 @@ namespace FileCompBackup
                 }
                 catch (Exception ex)
                 {
-                    comp_err_set(para, kind, rev_flg, result_index, item.FullName, item2.FullName, ex, disp_flg);
+                    comp_err_set(para, kind, rev_flg, result_index, item.FullName, dest_item.FullName, ex, disp_flg);
                     done_flg = false;
                 }
             }
@@ -188,8 +188,8 @@ namespace FileCompBackup
                 }
                 disp_value_up(bgWorker, item.FullName, disp_flg, result_index, disp_detail_flg);
 
-                FileInfo item2 = new FileInfo(Path.Combine(destination.FullName, item.Name));
-                comp_file_proc(bgWorker, e, para, item, item2, kind, rev_flg, act_flg, result_index, disp_flg, ref done_flg);
+                FileInfo dest_item = new FileInfo(Path.Combine(destination.FullName, item.Name));
+                comp_file_proc(bgWorker, e, para, item, dest_item, kind, rev_flg, act_flg, result_index, disp_flg, ref done_flg);
             }
             return true;
         }

@@ -142,7 +142,7 @@ namespace FileCompBackup {
                 // so the failure is counted under it. It is shown on the list only if
                 // disp_detail_flg is set.
                 result_list.Add(new result_struct(err_kind, src_path, dest_path, src_mod_date, dest_mod_date,
-                                                    src_size, dest_size, 0, BackupDefinitions.disp_kind.non,
+                                                    src_size, dest_size, BackupDefinitions.out_kind_non, BackupDefinitions.disp_kind.non,
                                                     para.act_kind, src_index, para.disp_detail_flg, err_str, err_msg));
                 result_index = result_list.Count - 1;
                 color_change = true;
@@ -263,7 +263,7 @@ namespace FileCompBackup {
                             // mem_multiple, in KiB. Example: total 16 GiB (16,777,216 KiB), free 8
                             // GiB (8,388,608 KiB), use_mem 64 MiB with multiple 2 (131,072 KiB)
                             // gives (8,388,608 − 131,072) × 100 / 16,777,216 = 49.
-                            usable_mem_par = (int)((ulong)(((long)(PC.AvailablePhysicalMemory / (ulong)(1024)) - (use_mem * parallel_info.mem_multiple) / 1024) * 100) / (all_mem / (ulong)(1024)));
+                            usable_mem_par = (int)((ulong)(((long)(PC.AvailablePhysicalMemory / 1024) - (use_mem * parallel_info.mem_multiple) / 1024) * 100) / (all_mem / 1024));
                             // This range check catches a wrapped value from that second read. The
                             // thread then waits 100 ms and re-tests instead of trusting the
                             // number.
@@ -479,7 +479,7 @@ namespace FileCompBackup {
         //実行ログ格納
         private int set_list (Base_Param para, int src_index, BackupDefinitions.disp_kind kind, string src_path, string dest_path, 
                                     DateTime src_date, DateTime dest_date, long src_size, long dest_size,
-                                    byte outside_kind = 0, BackupDefinitions.disp_kind kind_backup = BackupDefinitions.disp_kind.non, string err_str = "")
+                                    byte outside_kind = BackupDefinitions.out_kind_non, BackupDefinitions.disp_kind kind_backup = BackupDefinitions.disp_kind.non, string err_str = "")
         {
             //作成済みのものと比較
             int result_index = match_result(src_path);
@@ -555,28 +555,28 @@ namespace FileCompBackup {
                 case BackupDefinitions.disp_kind.outSide:
                     // outside_kind is a bit set, and the names are joined with "／". Example: 0x05
                     // shows "隠しファイル／読み取り専用ファイル".
-                    if(1 == (result.outside_kind & 0x01)) {
+                    if(BackupDefinitions.out_kind_hidden == (result.outside_kind & BackupDefinitions.out_kind_hidden)) {
                         sub_item1 += "隠しファイル";
                     }
-                    if (2 == (result.outside_kind & 0x02)) {
+                    if (BackupDefinitions.out_kind_system == (result.outside_kind & BackupDefinitions.out_kind_system)) {
                         if (0 < sub_item1.Length) {
                             sub_item1 += "／";
                         }
                         sub_item1 += "システムファイル";
                     }
-                    if (4 == (result.outside_kind & 0x04)) {
+                    if (BackupDefinitions.out_kind_readonly == (result.outside_kind & BackupDefinitions.out_kind_readonly)) {
                         if (0 < sub_item1.Length) {
                             sub_item1 += "／";
                         }
                         sub_item1 += "読み取り専用ファイル";
                     }
-                    if (8 == (result.outside_kind & 0x08)) {
+                    if (BackupDefinitions.out_kind_file == (result.outside_kind & BackupDefinitions.out_kind_file)) {
                         if (0 < sub_item1.Length) {
                             sub_item1 += "／";
                         }
                         sub_item1 += "対象外ファイル";
                     }
-                    if (0x10 == (result.outside_kind & 0x10)) {
+                    if (BackupDefinitions.out_kind_down == (result.outside_kind & BackupDefinitions.out_kind_down)) {
                         if (0 < sub_item1.Length) {
                             sub_item1 += "／";
                         }

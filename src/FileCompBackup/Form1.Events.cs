@@ -72,20 +72,20 @@ namespace FileCompBackup {
                 try {
                     bool done_flg = true;
 
-                    int min_thread_num1;
-                    int min_thread_num2;
+                    int min_worker_threads;
+                    int min_io_threads;
                     // The worker-thread minimum becomes the larger of para_thread and the current
                     // completion-port minimum. This lets the pool start that many threads at once,
                     // without its usual ramp-up delay. The completion-port minimum is left as it
                     // was. Example: with a completion-port minimum of 4, para_thread 8 gives
                     // SetMinThreads(8, 4) and para_thread 2 gives SetMinThreads(4, 4). The setting
                     // is process-wide and is not restored here.
-                    ThreadPool.GetMinThreads(out min_thread_num1, out min_thread_num2);
+                    ThreadPool.GetMinThreads(out min_worker_threads, out min_io_threads);
                     int pp_thread = para.parallel_info.para_thread;
-                    if (min_thread_num2 < pp_thread) {
-                        ThreadPool.SetMinThreads(pp_thread, min_thread_num2);
+                    if (min_io_threads < pp_thread) {
+                        ThreadPool.SetMinThreads(pp_thread, min_io_threads);
                     } else {
-                        ThreadPool.SetMinThreads(min_thread_num2, min_thread_num2);
+                        ThreadPool.SetMinThreads(min_io_threads, min_io_threads);
                     }
 
                     // Fast copy skips comparison and mirroring entirely; the finally block still
@@ -223,23 +223,22 @@ namespace FileCompBackup {
                     listView1.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
                 }
 
-                // end_statka is -1 on error, 1 when cancelled and 0 when finished; only regular
-                // runs pass it on at the end.
-                int end_statka;
+                // Only regular runs pass end_status on at the end.
+                int end_status;
                 if (e.Error != null) {
-                    end_statka = -1;
+                    end_status = (int)BackupDefinitions.result_kind.err;
                     label4.Text = "エラー:" + e.Error.Message;
                     common_log.log_output(2, DateTime.Now.ToString() + "【エラーによる中断】" + e.Error.Message);
                 } else {
 
                     if (e.Cancelled) {
-                        end_statka = 1;
+                        end_status = (int)BackupDefinitions.result_kind.cancel;
                         label4.Text = BackupDefinitions.proc_kind_str[(int)param.proc_kind] + "はキャンセルされました。";
                         progressBar1.Value = 0;
                         label1.Text = "";
                         common_log.log_output(2, DateTime.Now.ToString() + "【キャンセルによる中断】");
                     } else {
-                        end_statka = 0;
+                        end_status = (int)BackupDefinitions.result_kind.success;
                         progressBar1.Value = progressBar1.Maximum;
 
                         bool chenge_exist_flg = false;// 変更ファイルの有無を検索
@@ -318,7 +317,7 @@ namespace FileCompBackup {
 
                 if (param.proc_kind == BackupDefinitions.proc_kind.regularly_back || param.proc_kind == BackupDefinitions.proc_kind.regularly_fast_copy) {
                     // リアルタイム処理の完了処理
-                    Form2Obj.regularly_buckup_completion(end_statka);
+                    Form2Obj.regularly_buckup_completion(end_status);
                 }
                 // With no running worker recorded, button5 does nothing.
                 exe_backgroundWorker = null;
@@ -545,7 +544,6 @@ namespace FileCompBackup {
                 // Reset on each partial run, so excluded files prompt again in chenge_proc.
                 outside_msg_check_flg = true;
                 List<int> backup_exec_list = new List<int>();
-                List<int> start_list = new List<int>();
 
                 try {
                     foreach (ListViewItem item in listView1.SelectedItems) {
@@ -561,8 +559,6 @@ namespace FileCompBackup {
                 } finally {
                     backup_exec_list.Clear();
                     backup_exec_list = null;
-                    start_list.Clear();
-                    start_list = null;
                 }
             }
 
@@ -576,7 +572,7 @@ namespace FileCompBackup {
                 bool find_flg = false;
                 for (int i = 0; i < result_list.Count; i++) {
                     result_struct result = result_list[i];
-                    if (common_path.path_equals(result.source_path, item.SubItems[1].Text)) {
+                    if (common_path.path_equals(result.source_path, item.SubItems[(int)BackupDefinitions.column_index.path].Text)) {
                         part_child_exec_set(i, outSide_exe, backup_exec_list);
                         if (result.result_kind != result_struct.Result_Kind.done 
                             && result.result_kind != result_struct.Result_Kind.child_err) {
@@ -715,13 +711,13 @@ namespace FileCompBackup {
                             result_set(result_struct.Result_Kind.cancel, result_index, true);
                             return;
                         } else {
-                            bool while_flg = false;
+                            bool outside_exe_flg = false;
                             // Excluded entries run as kind_backup only when excluded files were
                             // requested; otherwise their disp_kind outSide is kept.
                             if (result_list[result_index].disp_kind == BackupDefinitions.disp_kind.outSide && param.outside_exec == true) {
-                                while_flg = true;
+                                outside_exe_flg = true;
                             }
-                            chenge_proc(bgWorker, e, result_index, param, while_flg, disp_flg, disp_detail_flg);
+                            chenge_proc(bgWorker, e, result_index, param, outside_exe_flg, disp_flg, disp_detail_flg);
                         }
                     }
                 } finally {
@@ -1001,7 +997,7 @@ namespace FileCompBackup {
                 // Compares with string.Equals, so the row text must match the path exactly, case
                 // included. Every matching row is recoloured.
                 for (int i = 0; i < listView1.Items.Count; i++) {
-                    if (path.Equals(listView1.Items[i].SubItems[1].Text)) {
+                    if (path.Equals(listView1.Items[i].SubItems[(int)BackupDefinitions.column_index.path].Text)) {
                         listView1.Items[i].BackColor = color;
                     }
                 }

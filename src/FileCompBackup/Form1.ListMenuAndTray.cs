@@ -36,7 +36,7 @@ namespace FileCompBackup
 					{
 						// Rows are matched by the source path in column 1; the break stops at the
 						// first match, so duplicate paths open only one entry.
-						if (this.result_list[j].source_path.Equals(this.listView1.SelectedItems[i].SubItems[1].Text))
+						if (this.result_list[j].source_path.Equals(this.listView1.SelectedItems[i].SubItems[(int)BackupDefinitions.column_index.path].Text))
 						{
 							path = this.result_list[j].source_path;
 							if (Directory.Exists(path) || File.Exists(path))
@@ -67,7 +67,7 @@ namespace FileCompBackup
 			{
 				for (int i = 0; i < this.listView1.SelectedItems.Count; i++)
 				{
-					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[1].Text)].source_path;
+					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[(int)BackupDefinitions.column_index.path].Text)].source_path;
 					path = Path.GetDirectoryName(path);
 					this.exec_proc(path, string.Empty);
 				}
@@ -87,7 +87,7 @@ namespace FileCompBackup
 				{
 					for (int j = 0; j < this.result_list.Count; j++)
 					{
-						if (this.result_list[j].source_path.Equals(this.listView1.SelectedItems[i].SubItems[1].Text))
+						if (this.result_list[j].source_path.Equals(this.listView1.SelectedItems[i].SubItems[(int)BackupDefinitions.column_index.path].Text))
 						{
 							path = this.result_list[j].dest_path;
 							if (Directory.Exists(path) || File.Exists(path))
@@ -116,7 +116,7 @@ namespace FileCompBackup
 			{
 				for (int i = 0; i < this.listView1.SelectedItems.Count; i++)
 				{
-					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[1].Text)].dest_path;
+					path = this.result_list[this.match_result(this.listView1.SelectedItems[i].SubItems[(int)BackupDefinitions.column_index.path].Text)].dest_path;
 					path = Path.GetDirectoryName(path);
 					this.exec_proc(path, string.Empty);
 				}
@@ -129,11 +129,10 @@ namespace FileCompBackup
 
 		private void CompDispToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
-			foreach (object obj in this.listView1.SelectedItems)
+			bool comp_opened = false;
+			foreach (ListViewItem listViewItem in this.listView1.SelectedItems)
 			{
-				ListViewItem listViewItem = (ListViewItem)obj;
-				int index = this.match_result(listViewItem.SubItems[1].Text);
+				int index = this.match_result(listViewItem.SubItems[(int)BackupDefinitions.column_index.path].Text);
 				if (this.result_list[index].disp_kind == BackupDefinitions.disp_kind.chengeFile || this.result_list[index].disp_kind == BackupDefinitions.disp_kind.verifyFile)
 				{
 					this.FormFileCompOpenObj.Show();
@@ -141,11 +140,11 @@ namespace FileCompBackup
 					// Only the first selected file that is changed or verified is opened; other
 					// selected rows are ignored.
 					this.FormFileCompOpenObj.comp_disp(this.result_list[index].source_path, null, this.result_list[index].dest_path, null, false);
-					flag = true;
+					comp_opened = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!comp_opened)
 			{
 				MessageBox.Show("比較可能なファイルがありませんでした。", "比較実行エラー", MessageBoxButtons.OK);
 			}
@@ -205,16 +204,16 @@ namespace FileCompBackup
 
 		private void notifyIcon1_MouseMove(object sender, MouseEventArgs e)
 		{
-			string text = string.Empty;
+			string state_text = string.Empty;
 			if (this.execute_flg)
 			{
 				// The enum value indexes proc_kind_str, so the string array must follow the
 				// proc_kind order.
-				text = "（" + BackupDefinitions.proc_kind_str[(int)Form1.exec_kind] + "中）";
+				state_text = "（" + BackupDefinitions.proc_kind_str[(int)Form1.exec_kind] + "中）";
 			}
 			// NotifyIcon.Text throws if longer than 63 characters, so a long title plus the status
 			// suffix can fail here.
-			this.notifyIcon1.Text = this.title_name + text;
+			this.notifyIcon1.Text = this.title_name + state_text;
 		}
 
 		private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)

@@ -82,7 +82,7 @@ namespace FileCompBackup
                 Form2Obj.reqularly_timer_start();
             }
 
-            this.Shown += (sender, e) => file_compress_start(args);
+            this.Shown += (sender, e) => file_comp_start(args);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace FileCompBackup
     public partial class Form1 : Form
     {
 
-        private void file_compress_start(string[] args)
+        private void file_comp_start(string[] args)
         {
             // 引数が存在した場合
             if (args.Length > 0)
@@ -237,8 +237,7 @@ namespace FileCompBackup
 
             // Total and available physical memory are recorded before the run starts.
             Microsoft.VisualBasic.Devices.ComputerInfo ci = new Microsoft.VisualBasic.Devices.ComputerInfo();
-            ulong TotalVisibleMemorySize = ci.TotalPhysicalMemory;
-            ulong FreePhysicalMemory = ci.AvailablePhysicalMemory;
+            ulong available_mem = ci.AvailablePhysicalMemory;
 
             para.before_available_mem = ci.AvailablePhysicalMemory;
             para.before_total_mem = ci.TotalPhysicalMemory;
@@ -260,7 +259,7 @@ namespace FileCompBackup
                         return null;
                     }
                     else if (!this.Form2Obj.checkBox12.Checked && this.Form2Obj.radioButton10.Checked &&
-                        (ulong)(para.buf_size * para.mem_multiple * para.max_count) > FreePhysicalMemory)
+                        (ulong)(para.buf_size * para.mem_multiple * para.max_count) > available_mem)
                     {
                         string mes = "バッファサイズ（一気に読み込むサイズ）、変列実行数を考慮すると、空きメモリ量が足りません。\n継続しますか？";
 
@@ -344,22 +343,22 @@ namespace FileCompBackup
                 this.backgroundWorker1.WorkerSupportsCancellation = true;
 
                 // パスの確認
-                bool same_partition;
-                bool io_check_flg = false;
+                bool same_drive;
+                bool same_partition = false;
                 // If the drive check fails, both flags are forced to true instead of keeping what
                 // the call wrote. The second flag is the one passed on in Backup_Param.
-                if (!common_drive.same_drive_partition_check(src_path, dest_path, out same_partition, out io_check_flg))
+                if (!common_drive.same_drive_partition_check(src_path, dest_path, out same_drive, out same_partition))
                 {
-                    io_check_flg = true;
                     same_partition = true;
+                    same_drive = true;
                 }
 
-                Backup_Param ary_data = new Backup_Param(src_path, dest_path, kind, act_kind,
-                                                         Form2Obj.get_copy_kind(same_partition), true,
+                Backup_Param param = new Backup_Param(src_path, dest_path, kind, act_kind,
+                                                         Form2Obj.get_copy_kind(same_drive), true,
                                                          Form2Obj.radioButton23.Checked, radioButton3.Checked,
-                                                         io_check_flg, get_comp_setting(), get_out_side_setting(), para,
+                                                         same_partition, get_comp_setting(), get_out_side_setting(), para,
                                                          this.Form2Obj.radioButton9.Checked);
-                backgroundWorker1.RunWorkerAsync(ary_data);
+                backgroundWorker1.RunWorkerAsync(param);
 
             }
             catch (System.Exception ex)
@@ -448,16 +447,16 @@ namespace FileCompBackup
             }
 
             // パスの確認
-            bool same_partition;
-            bool disp_flg = false;
+            bool same_drive;
+            bool same_partition = false;
             // As in button1_Click, the second flag is passed as buckup_proc's last parameter.
-            if (!common_drive.same_drive_partition_check(src_path, dest_path, out same_partition, out disp_flg))
+            if (!common_drive.same_drive_partition_check(src_path, dest_path, out same_drive, out same_partition))
             {
-                disp_flg = true;
                 same_partition = true;
+                same_drive = true;
             }
 
-            this.buckup_proc(src_path, dest_path, true, kind, act_kind, Form2Obj.get_copy_kind(same_partition), disp_flg);
+            this.buckup_proc(src_path, dest_path, true, kind, act_kind, Form2Obj.get_copy_kind(same_drive), same_partition);
         }
 
         /// <summary>
@@ -631,7 +630,7 @@ namespace FileCompBackup
                 return BackupDefinitions.result_kind.cancel;
             }
 
-            Backup_Param ary_data = new Backup_Param(src_path, dest_path, kind, act_kind,
+            Backup_Param param = new Backup_Param(src_path, dest_path, kind, act_kind,
                 copy_kind, disp_flg, Form2Obj.radioButton23.Checked, radioButton3.Checked, same_partition,
                 this.get_comp_setting(), this.get_out_side_setting(), para, this.Form2Obj.radioButton9.Checked);
 
@@ -639,7 +638,7 @@ namespace FileCompBackup
             {
                 this.backgroundWorker1.WorkerReportsProgress = true;
                 this.backgroundWorker1.WorkerSupportsCancellation = true;
-                backgroundWorker1.RunWorkerAsync(ary_data);
+                backgroundWorker1.RunWorkerAsync(param);
             }
             catch (System.Exception ex)
             {
@@ -792,7 +791,7 @@ namespace FileCompBackup
 
                     if (ret)
                     {
-                        common_log.log_output(4, DateTime.Now.ToString() + "【" + kind_str + "情報のコピーリトライに成功】" + "元：" + data.source_path + " → 先：" + data.dest_path); ;
+                        common_log.log_output(4, DateTime.Now.ToString() + "【" + kind_str + "情報のコピーリトライに成功】" + "元：" + data.source_path + " → 先：" + data.dest_path);
 
                         // エラーリストから削除
                         del_err_msg(data.err_msg);
@@ -929,9 +928,9 @@ namespace FileCompBackup
                     if (parallel_info.read_write_para)
                     {
                         // 一度に読み込む数が多い場合は、最大値としておく
-                        if (parallel_info.buf_size > 2147483647)
+                        if (parallel_info.buf_size > int.MaxValue)
                         {
-                            bufsize = 2147483647;
+                            bufsize = int.MaxValue;
                         }
                         else
                         {
@@ -949,9 +948,9 @@ namespace FileCompBackup
                     // buf_size of 64 MiB gives two 32 MiB buffers and a src_size of 64 MiB.
                     if (read_write_flg)
                     {
-                        if (parallel_info.buf_size / 2 > 2147483647)
+                        if (parallel_info.buf_size / 2 > int.MaxValue)
                         {
-                            bufsize = 2147483647;
+                            bufsize = int.MaxValue;
                         }
                         else
                         {
@@ -1039,8 +1038,7 @@ namespace FileCompBackup
                                 tmp_ts1.Wait();
                             }
 
-                            byte[] bf = write_data;
-                            ts1 = dest_stream.WriteAsync(bf, 0, r_ts.Result, cancelToken);
+                            ts1 = dest_stream.WriteAsync(write_data, 0, r_ts.Result, cancelToken);
 
                             if (odd_even_flg == true)
                             {
