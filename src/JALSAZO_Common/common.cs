@@ -1586,12 +1586,9 @@ namespace JALSAZO_Common
                                        bool tracking_flg)
         {
             List<string> del_path_list = new List<string>();
-            bool delete_check = false;
 
             del_path_list.Add(del_path);
-            delete_check = delete_proc(del_path_list, disp_kind, recycler_flg, tracking_flg);
-
-            return delete_check;
+            return delete_proc(del_path_list, disp_kind, recycler_flg, tracking_flg);
         }
 
         public static bool delete_proc(List<string> del_path, int disp_kind,

@@ -626,8 +626,8 @@ namespace JalneVio
 							data = data_list[0];
 						} else if (data_list.Count == 1) {
 							data = data_list[0];
-							float Tmp = get_version_float(file_Version);
-							if ((int)data.version > (int)Tmp) {
+							float now_version = get_version_float(file_Version);
+							if ((int)data.version > (int)now_version) {
 								string str = "大幅な改修を行っており、動作環境が変わっておりますので、ご使用の環境で動作しなくなる場合があります。\n説明文を読んでからダウンロードしてください。\n\n以下のファイルをダウンロードしますか？\n\n" +
 								  "【バージョン】" + data.version_str + "\n" +
 								  "【ファイル名】" + data.file_name + "\n" +
@@ -670,7 +670,7 @@ namespace JalneVio
 
 					if (string.IsNullOrEmpty(data.file_name)) {
 						s1 = data.version_str + "のファイル名が取得できませんでした。\n不具合の内容をKH Factoryへご連絡ください。";
-						DialogResult res = MessageBox.Show(s1, "ダウンロード", MessageBoxButtons.YesNoCancel);
+						MessageBox.Show(s1, "ダウンロード", MessageBoxButtons.YesNoCancel);
 
 						return;
 					}
@@ -906,9 +906,9 @@ namespace JalneVio
 
 			private float get_version_float(string str) {
 				float ret = 0;
-				char[] car = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
+				char[] digits = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
 				try {
-					ret = float.Parse(str.Substring(str.IndexOfAny(car)));
+					ret = float.Parse(str.Substring(str.IndexOfAny(digits)));
 				} catch {
 				}
 				return ret;
@@ -929,7 +929,6 @@ namespace JalneVio
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 			private void linkLabel92_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e){
-				this.linkLabel92.LinkVisited = true;
 				this.linkLabel92.LinkVisited = true;
 
 				// システムの既定のブラウザで、指定された URL を開く
