@@ -33,20 +33,20 @@ namespace FileCompBackup
                     bool copy_same_drive_flg;
                     bool copy_same_partition_flg;
 
-                    string src_disk_seria_and_parr;
-                    string dst_disk_seria_and_parr;
-                    string src_disk_name;
-                    string dst_disk_name;
+                    string src_search_id;
+                    string dst_search_id;
+                    string src_partition;
+                    string dst_partition;
 
                     common_drive.ID_Kind src_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.src_id_kind].Text);
                     common_drive.ID_Kind dst_mount_id_kind = common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.dest_id_kind].Text);
-                    common_drive.serial_partition_split(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text, out src_disk_seria_and_parr, out src_disk_name);
-                    common_drive.serial_partition_split(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text, out dst_disk_seria_and_parr, out dst_disk_name);
+                    common_drive.serial_partition_split(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text, out src_search_id, out src_partition);
+                    common_drive.serial_partition_split(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text, out dst_search_id, out dst_partition);
 
                     // A null result means the drive recorded for this job was not found, and the
                     // job is then skipped and marked comp.
-                    string Tmp_src_dir = common_drive.drive_path_change(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src].Text, src_disk_seria_and_parr, src_disk_name);
-                    string Tmp_dst_dir = common_drive.drive_path_change(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text, dst_disk_seria_and_parr, dst_disk_name);
+                    string Tmp_src_dir = common_drive.drive_path_change(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src].Text, src_search_id, src_partition);
+                    string Tmp_dst_dir = common_drive.drive_path_change(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text, dst_search_id, dst_partition);
 
                     // ドライブが見つからない場合はコピーしない。
                     if (Tmp_src_dir == null || Tmp_dst_dir == null)
@@ -602,17 +602,17 @@ namespace FileCompBackup
                 try
                 {
                     // log_count_max値の更新
-                    UInt64 num = UInt64.Parse(textBox6.Text);
+                    UInt64 log_count_max_val = UInt64.Parse(textBox6.Text);
 
-                    if (Int32.MaxValue < num)
+                    if (Int32.MaxValue < log_count_max_val)
                     {
                         if (disp_flg)
                         {
                             MessageBox.Show("最大ログ数が設定可能な最大（" + int.MaxValue.ToString() + "）をオーバーしています。" + "\n" + "最大数を設定します。", "ログ設定エラー", MessageBoxButtons.OK);
                         }
-                        num = int.MaxValue;
+                        log_count_max_val = int.MaxValue;
                     }
-                    common_log.log_count_max = (int)num;
+                    common_log.log_count_max = (int)log_count_max_val;
                 }
                 catch
                 {
@@ -863,7 +863,7 @@ namespace FileCompBackup
         {
             string timing_str = string.Empty;
             string action_str = string.Empty;
-            string error_str = string.Empty;
+            string ack_text = string.Empty;
 
             string src_media_name = string.Empty;
             string dst_media_name = string.Empty;
@@ -1071,11 +1071,11 @@ namespace FileCompBackup
 
             if (radioButton18.Checked == true)
             {
-                error_str = "無し";
+                ack_text = "無し";
             }
             else
             {
-                error_str = "有り";
+                ack_text = "有り";
             }
 
             // Clearing the selection leaves only the added or overwritten row selected.
@@ -1135,7 +1135,7 @@ namespace FileCompBackup
                 // The column order must follow Column_Kind, because the columns are read back by
                 // those indices elsewhere. The conf column is written empty.
                 tmp_item = new ListViewItem(new string[] {full_src_path, full_dst_path,
-                                                                        timing_str, action_str, error_str,
+                                                                        timing_str, action_str, ack_text,
                     /* conf */                                           string.Empty, 
                                                                         common_drive.ID_Kind_str[(int)src_id_val], src_media_name,
                                                                         common_drive.ID_Kind_str[(int)dst_id_val], dst_media_name,
@@ -1150,7 +1150,7 @@ namespace FileCompBackup
             else
             {
                 listView1.Items.Add(new ListViewItem(new string[] { full_src_path, full_dst_path,
-                                                                        timing_str, action_str, error_str,
+                                                                        timing_str, action_str, ack_text,
                     /* conf */                                           string.Empty,
                                                                         common_drive.ID_Kind_str[(int)src_id_val], src_media_name,
                                                                         common_drive.ID_Kind_str[(int)dst_id_val], dst_media_name,

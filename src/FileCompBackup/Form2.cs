@@ -269,7 +269,7 @@ namespace FileCompBackup{
             // of numericUpDown6. Value is set first, and NumericUpDown throws if Value falls
             // outside Minimum to Maximum. The designer range must therefore include the pool
             // minimum.
-            System.Threading.ThreadPool.GetMinThreads( out int worker, out int two );
+            System.Threading.ThreadPool.GetMinThreads( out int worker, out int completion_port_threads );
             numericUpDown6.Value   = worker;
             numericUpDown6.Minimum = worker;
 
