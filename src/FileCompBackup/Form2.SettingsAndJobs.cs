@@ -118,22 +118,22 @@ namespace FileCompBackup
                     // the enum value.
                     BackupDefinitions.Copy_Kind Tmp_Copy_Kind = (BackupDefinitions.Copy_Kind)Array.IndexOf(BackupDefinitions.Copy_Kind_str, item.SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text);
 
-                    // If the comparison cannot be made, both drives are treated as the same, so
-                    // auto mode then picks the same-partition copy kind.
-                    if (!common_drive.same_drive_partition_check(Tmp_src_dir, Tmp_dst_dir, out copy_same_partition_flg, out copy_same_drive_flg))
+                    // If the comparison cannot be made, both paths are treated as on the same drive
+                    // and the same partition, so auto mode then picks the same-drive copy kind.
+                    if (!common_drive.same_drive_partition_check(Tmp_src_dir, Tmp_dst_dir, out copy_same_drive_flg, out copy_same_partition_flg))
                     {
                         copy_same_drive_flg = true;
                         copy_same_partition_flg = true;
                     }
-                    // コピー方法が自動の場合、同一パーティションかどうかで決定
+                    // コピー方法が自動の場合、同一ドライブかどうかで決定
                     if (Tmp_Copy_Kind == BackupDefinitions.Copy_Kind.non)
                     {
-                        Tmp_Copy_Kind = get_copy_kind(copy_same_partition_flg);
+                        Tmp_Copy_Kind = get_copy_kind(copy_same_drive_flg);
                     }
 
                     // Any result other than success ends the run here: the row is set to err at
                     // once.
-                    if (Form1Obj.buckup_proc(Tmp_src_dir, Tmp_dst_dir, scraper, BackupDefinitions.proc_kind.regularly_back, action_kind, Tmp_Copy_Kind, copy_same_drive_flg) == BackupDefinitions.result_kind.success)
+                    if (Form1Obj.buckup_proc(Tmp_src_dir, Tmp_dst_dir, scraper, BackupDefinitions.proc_kind.regularly_back, action_kind, Tmp_Copy_Kind, copy_same_partition_flg) == BackupDefinitions.result_kind.success)
                     {
                         AddLabel10Text("バックアップ開始「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」");
                     }
