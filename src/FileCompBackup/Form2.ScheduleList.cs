@@ -18,14 +18,14 @@ namespace FileCompBackup
             bool erase_flg = false; //削除した場合にtrue
             foreach (ListViewItem listItem in listView1.SelectedItems)
             {
-                // Column 5 holds either a time or a status text; next_time_str[0] marks a row
-                // whose backup is running now.
-                if (listItem.SubItems[5].Text.Equals(BackupDefinitions.next_time_str[0]))
+                // The next_time column holds either a time or a status text;
+                // next_time_str[backup_exec] marks a row whose backup is running now.
+                if (listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]))
                 {
                     //Yes:     バックアップを中断して削除する。
                     //No:      バックアップは継続して削除する。
                     //Cancel:  削除をキャンセルする。
-                    DialogResult dlg_res = MessageBox.Show("バックアップ元「" + listItem.SubItems[0].Text + "」はバックアップを実施中です。\nバックアップを中止して、削除してよろしいですか？\n\n\tバックアップを中断して削除する場合、はい\n\tバックアップは継続して削除する場合、いいえ\n\t削除をキャンセルする場合、キャンセル\nを押してください。",
+                    DialogResult dlg_res = MessageBox.Show("バックアップ元「" + listItem.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」はバックアップを実施中です。\nバックアップを中止して、削除してよろしいですか？\n\n\tバックアップを中断して削除する場合、はい\n\tバックアップは継続して削除する場合、いいえ\n\t削除をキャンセルする場合、キャンセル\nを押してください。",
                                                            "削除確認",
                                                            MessageBoxButtons.YesNoCancel);
                     // Yes cancels the shared worker and deletes; No deletes the row while the
@@ -208,22 +208,22 @@ namespace FileCompBackup
                 ListViewItem listItem = listView1.SelectedItems[0];
                 string timing = string.Empty;
 
-                textBox11.Text = listItem.SubItems[0].Text;
-                textBox12.Text = listItem.SubItems[1].Text;
+                textBox11.Text = listItem.SubItems[(int)BackupDefinitions.regularly_column.src].Text;
+                textBox12.Text = listItem.SubItems[(int)BackupDefinitions.regularly_column.dest].Text;
 
                 // タイミング
-                timing = listItem.SubItems[2].Text;
+                timing = listItem.SubItems[(int)BackupDefinitions.regularly_column.timing].Text;
                 // An exact match on timing_str[2] means the startup timing; otherwise a leading
                 // timing_str[0] means a repeating timer, and any other text means timing after the
                 // run ends.
-                if (timing.Equals(BackupDefinitions.timing_str[2]))
+                if (timing.Equals(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.perceive]))
                 {
                     //起動時
                     radioButton17.Checked = true;
                 }
                 else
                 {
-                    if (timing.IndexOf(BackupDefinitions.timing_str[0]) == 0)
+                    if (timing.IndexOf(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.cycle]) == 0)
                     {
                         //延々と
                         radioButton16.Checked = true;
@@ -269,29 +269,29 @@ namespace FileCompBackup
                 }
 
                 //削除動作
-                if (listItem.SubItems[3].Text.Equals("削除有り") || listItem.SubItems[3].Text.Equals(BackupDefinitions.Action_str[2]))
+                if (listItem.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.action_del) || listItem.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_del]))
                 {
                     //削除する
                     radioButton21.Checked = true;
                 }
-                else if (listItem.SubItems[3].Text.Equals(BackupDefinitions.Action_str[1]))
+                else if (listItem.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.copy_only]))
                 {
                     //削除しない
                     radioButton20.Checked = true;
                 }
-                else if (listItem.SubItems[3].Text.Equals(BackupDefinitions.Action_str[3]))
+                else if (listItem.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.move_only]))
                 {
                     //新しいファイルで上書きする
                     radioButton33.Checked = true;
                 }
-                else if (listItem.SubItems[3].Text.Equals(BackupDefinitions.Action_str[4]))
+                else if (listItem.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.Action_str[(int)BackupDefinitions.Action_Kind.move_del]))
                 {
                     //古いファイルで上書きする
                     radioButton34.Checked = true;
                 }
 
                 // バックアップ動作設定
-                if (listItem.SubItems[4].Text.Equals("無し"))
+                if (listItem.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals(BackupDefinitions.not_ack_str))
                 {
                     radioButton18.Checked = true;
                 }   // 無し
@@ -301,8 +301,8 @@ namespace FileCompBackup
                 }
 
                 //ドライブ情報
-                common_drive.ID_Kind src_id_knd = common_drive.get_id_kind(listItem.SubItems[6].Text);
-                common_drive.ID_Kind dest_id_knd = common_drive.get_id_kind(listItem.SubItems[8].Text);
+                common_drive.ID_Kind src_id_knd = common_drive.get_id_kind(listItem.SubItems[(int)BackupDefinitions.regularly_column.src_id_kind].Text);
+                common_drive.ID_Kind dest_id_knd = common_drive.get_id_kind(listItem.SubItems[(int)BackupDefinitions.regularly_column.dest_id_kind].Text);
                 // Identification is turned on if either side has an ID, and its kind is taken from
                 // the source when set, otherwise from the destination.
                 if (common_drive.ID_Kind.non != src_id_knd || common_drive.ID_Kind.non != dest_id_knd)
@@ -347,10 +347,10 @@ namespace FileCompBackup
                 foreach (ListViewItem listItem in listView1.Items)
                 {
                     // With cancel_only_flg, only rows holding the cancelled marker
-                    // next_time_str[5] are cleared; otherwise every row in scope is cleared.
-                    if (!cancel_only_flg || listItem.SubItems[5].Text == BackupDefinitions.next_time_str[5])
+                    // next_time_str[cancel] are cleared; otherwise every row in scope is cleared.
+                    if (!cancel_only_flg || listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text == BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel])
                     {
-                        listItem.SubItems[5].Text = string.Empty;
+                        listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = string.Empty;
                         chg_flg = true;
                     }
                 }
@@ -360,9 +360,9 @@ namespace FileCompBackup
                 //選択行
                 foreach (ListViewItem listItem in listView1.SelectedItems)
                 {
-                    if (!cancel_only_flg || listItem.SubItems[5].Text == BackupDefinitions.next_time_str[5])
+                    if (!cancel_only_flg || listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text == BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel])
                     {
-                        listItem.SubItems[5].Text = string.Empty;
+                        listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = string.Empty;
                         chg_flg = true;
                     }
                 }
@@ -518,7 +518,7 @@ namespace FileCompBackup
             }
             foreach (var item in listView1.SelectedItems)
             {
-                ((ListViewItem)item).SubItems[10].Text = BackupDefinitions.Copy_Kind_str[toolStripComboBox1.SelectedIndex];
+                ((ListViewItem)item).SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text = BackupDefinitions.Copy_Kind_str[toolStripComboBox1.SelectedIndex];
                 change_flg_proc(true, false);
             }
         }
@@ -548,16 +548,16 @@ namespace FileCompBackup
                 // A running row is stopped through regularly_backup_cancel and marked cancelled
                 // only when that call returns false; rows not running are marked cancelled right
                 // away.
-                if (item.SubItems[5].Text.Equals(BackupDefinitions.next_time_str[0]))
+                if (item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]))
                 {
                     if (!regularly_backup_cancel())
                     {
-                        item.SubItems[5].Text = BackupDefinitions.next_time_str[5];
+                        item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel];
                     }
                 }
                 else
                 {
-                    item.SubItems[5].Text = BackupDefinitions.next_time_str[5];
+                    item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel];
                 }
             }
         }
@@ -616,9 +616,9 @@ namespace FileCompBackup
                 {
                     bool find_flg = false;
 
-                    string str = listItem.SubItems[5].Text;
-                    // A row whose column 5 holds any status text from next_time_str keeps it; only
-                    // a row with another text gets the new time.
+                    string str = listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text;
+                    // A row whose next_time column holds any status text from next_time_str keeps
+                    // it; only a row with another text gets the new time.
                     foreach (string item in BackupDefinitions.next_time_str)
                     {
                         if (item.Equals(str))
@@ -630,7 +630,7 @@ namespace FileCompBackup
 
                     if (!find_flg)
                     {
-                        listItem.SubItems[5].Text = time.ToString();
+                        listItem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = time.ToString();
                         chg_flg = true;
                     }
                 }
@@ -827,15 +827,15 @@ namespace FileCompBackup
                 long time = 0;
 
                 menu_enable = true;
-                // Only a numeric column 5 is copied into the timer box; otherwise the box keeps
-                // its previous text.
-                if (0 < common.int_str_judge(listitem.SubItems[5].Text, ref time))
+                // Only a numeric next_time column is copied into the timer box; otherwise the box
+                // keeps its previous text.
+                if (0 < common.int_str_judge(listitem.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text, ref time))
                 {
                     TimerSetStripTextBox1.Text = time.ToString();
                 }
                 // Array.IndexOf returns -1 for a text not in Copy_Kind_str, which clears the
                 // selection, and copy_mode_change then ignores it.
-                toolStripComboBox1.SelectedIndex = Array.IndexOf(BackupDefinitions.Copy_Kind_str, listitem.SubItems[10].Text); 
+                toolStripComboBox1.SelectedIndex = Array.IndexOf(BackupDefinitions.Copy_Kind_str, listitem.SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text); 
             }
 
             //メニュー処理

@@ -26,7 +26,7 @@ namespace FileCompBackup
             try
             {
                 // 実行前に確認が必要か（「定期バックアップ実行要求」の再要求ではない）
-                bool msg_check_flg = check_flg && item.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals("有り") &&
+                bool msg_check_flg = check_flg && item.SubItems[(int)BackupDefinitions.regularly_column.ack].Text.Equals(BackupDefinitions.ack_str) &&
                     !item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]);
                 if (!Form1Obj.execute_flg)
                 {
@@ -95,7 +95,7 @@ namespace FileCompBackup
                     SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]);
 
                     BackupDefinitions.Action_Kind action_kind;
-                    if (item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals("削除有り"))
+                    if (item.SubItems[(int)BackupDefinitions.regularly_column.action].Text.Equals(BackupDefinitions.action_del))
                     {
                         // 表示上「削除有り」と表記しているので、戻す
                         action_kind = BackupDefinitions.Action_Kind.copy_del;
@@ -250,7 +250,7 @@ namespace FileCompBackup
                 // 次回時間にセット。
                 string tmp_next_time = string.Empty;
                 string fin_msg = string.Empty;
-                if (result_kind == 0)
+                if (result_kind == (int)BackupDefinitions.result_kind.success)
                 {
                     // Hourly jobs (timing text starting with the hour prefix) go back to
                     // exe_set_time. Daily and other jobs are set to tmrw.
@@ -265,12 +265,12 @@ namespace FileCompBackup
                     fin_msg = "完了";
 
                 }
-                else if (result_kind == 1)
+                else if (result_kind == (int)BackupDefinitions.result_kind.cancel)
                 {
                     tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel];
                     fin_msg = "キャンセル";
                 }
-                else if (result_kind == -1)
+                else if (result_kind == (int)BackupDefinitions.result_kind.err)
                 {
                     tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err];
                     fin_msg = "エラー";
@@ -1071,11 +1071,11 @@ namespace FileCompBackup
 
             if (radioButton18.Checked == true)
             {
-                ack_text = "無し";
+                ack_text = BackupDefinitions.not_ack_str;
             }
             else
             {
-                ack_text = "有り";
+                ack_text = BackupDefinitions.ack_str;
             }
 
             // Clearing the selection leaves only the added or overwritten row selected.

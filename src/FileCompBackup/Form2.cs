@@ -258,7 +258,7 @@ namespace FileCompBackup{
             Form1Obj   = f_obj;
 
             // 経過・残り妥当文字列設定
-            common_form.combo_add( comboBox1, BackupDefinitions.unit_time_str, BackupDefinitions.unit_time_str[1], true );
+            common_form.combo_add( comboBox1, BackupDefinitions.unit_time_str, BackupDefinitions.unit_time_str[(int)BackupDefinitions.unit_time.hour], true );
 
             // ファイルエンコードコンボボックス初期設定
             JALSAZO_Common.common_encode.set_encode_str_for_comboBox( comboBox3, 0 );
@@ -391,7 +391,7 @@ namespace FileCompBackup{
             // Indexes 0, 1, 2, 7 and 9 are the source, destination, timing and the two
             // serial-and-partition columns that regularly_proc reads. This list and regularly_proc
             // have to change together.
-            List<int> not_conf_sub_item_indexes = new List<int>() {0,1,2,7,9 };
+            List<int> not_conf_sub_item_indexes = new List<int>() {(int)BackupDefinitions.regularly_column.src, (int)BackupDefinitions.regularly_column.dest, (int)BackupDefinitions.regularly_column.timing, (int)BackupDefinitions.regularly_column.src_id, (int)BackupDefinitions.regularly_column.dest_id };
             common_save.set_control_setting(listView1   , null, null, not_conf_sub_item_indexes);               // 定期バックアップ設定リスト
             not_conf_sub_item_indexes.Clear();
             not_conf_sub_item_indexes = null;
@@ -505,7 +505,7 @@ namespace FileCompBackup{
             // int.MaxValue / 1000, or the product overflows.
             timer1.Interval = interval_watch_time*1000;    // 監視ツールによってタイムアウトで、強制終了されないようにためのインターバル
             timer1.Start();
-            label8.Text       = BackupDefinitions.regularly_state_str[1];
+            label8.Text       = BackupDefinitions.regularly_state_str[(int)BackupDefinitions.regularly_state.start];
             add_regularly_history( "定期バックアップ監視開始" );
         }
 
@@ -556,7 +556,7 @@ namespace FileCompBackup{
             button18.Enabled  = false;
             timer1.Stop();
             timer1.Enabled  = false;
-            label8.Text       = BackupDefinitions.regularly_state_str[0];
+            label8.Text       = BackupDefinitions.regularly_state_str[(int)BackupDefinitions.regularly_state.stop];
             add_regularly_history( "定期バックアップ監視開始終了" );
         }
 
@@ -605,44 +605,44 @@ namespace FileCompBackup{
         /// <param name="perceive_exec_flg">true :認識時 即実行 false:通常</param>
         /// <returns></returns>
         private void regularly_proc(ListViewItem item,int progress_time_min, bool perceive_flg = false, bool perceive_exec_flg = true){
-            string stat     = item.SubItems[5].Text;
-            string timing   = item.SubItems[2].Text;
+            string stat     = item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text;
+            string timing   = item.SubItems[(int)BackupDefinitions.regularly_column.timing].Text;
 
-            // Items whose status equals next_time_str[0], [5] or [6] are skipped by the monitor,
-            // whatever their timing or drives.
-            if ( stat.Equals(BackupDefinitions.next_time_str[5]) || stat.Equals(BackupDefinitions.next_time_str[6]) || stat.Equals(BackupDefinitions.next_time_str[0])  ) {
+            // Items whose status equals next_time_str[backup_exec], [cancel] or [msg_check] are
+            // skipped by the monitor, whatever their timing or drives.
+            if ( stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.cancel]) || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.msg_check]) || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec])  ) {
                 return;
             }
 
-            // A timing equal to timing_str[2] makes the item drive-triggered. It reacts to its
-            // source and destination drives being present, not to a countdown.
-            if ( BackupDefinitions.timing_str[2].Equals(timing)){
+            // A timing equal to timing_str[perceive] makes the item drive-triggered. It reacts to
+            // its source and destination drives being present, not to a countdown.
+            if ( BackupDefinitions.timing_str[(int)BackupDefinitions.timing.perceive].Equals(timing)){
                 // 起動時
-                common_drive.ID_Kind src_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[6].Text);
+                common_drive.ID_Kind src_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.src_id_kind].Text);
                 string src_search_id;
                 string src_partition;
-                common_drive.serial_partition_split(src_kind, item.SubItems[7].Text, out src_search_id, out src_partition);
+                common_drive.serial_partition_split(src_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src_id].Text, out src_search_id, out src_partition);
 
 
-                common_drive.ID_Kind dest_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[8].Text);
+                common_drive.ID_Kind dest_kind = JALSAZO_Common.common_drive.get_id_kind(item.SubItems[(int)BackupDefinitions.regularly_column.dest_id_kind].Text);
                 string dest_search_id;
                 string dest_partition;
-                common_drive.serial_partition_split(dest_kind, item.SubItems[9].Text, out dest_search_id, out dest_partition);
+                common_drive.serial_partition_split(dest_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text, out dest_search_id, out dest_partition);
 
 
-                bool src_drive_exists       = common_drive.drive_exists(src_kind        , item.SubItems[0].Text, src_search_id, src_partition);
-                bool dest_drive_exists      = common_drive.drive_exists(dest_kind       , item.SubItems[1].Text, dest_search_id,dest_partition);
+                bool src_drive_exists       = common_drive.drive_exists(src_kind        , item.SubItems[(int)BackupDefinitions.regularly_column.src].Text, src_search_id, src_partition);
+                bool dest_drive_exists      = common_drive.drive_exists(dest_kind       , item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text, dest_search_id,dest_partition);
 
-                // A recognised item ([3]) stays idle while both drives remain present. Losing
-                // either drive sets it back to [4], so the next appearance of both drives is
-                // handled as new.
-                if ( BackupDefinitions.next_time_str[3].Equals(stat ) ) {  // 認識済み
+                // A recognised item (backup_comp) stays idle while both drives remain present.
+                // Losing either drive sets it back to perceive_wait, so the next appearance of both
+                // drives is handled as new.
+                if ( BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp].Equals(stat ) ) {  // 認識済み
                     if ( src_drive_exists == false  ||  dest_drive_exists == false ) {
                         // ドライブ消失
-                        item.SubItems[5].Text   = BackupDefinitions.next_time_str[4]; // 未認識へ
+                        item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text   = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.perceive_wait]; // 未認識へ
                         return;
                     }
-                } else if ( stat == BackupDefinitions.next_time_str[4] || stat == string.Empty) {
+                } else if ( stat == BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.perceive_wait] || stat == string.Empty) {
                     if ( src_drive_exists == true  &&  dest_drive_exists == true ) {
                         //認識
                         if ( perceive_exec_flg == true ) {
@@ -652,17 +652,17 @@ namespace FileCompBackup{
                         }
                         else {
                             //認識したのみ
-                            item.SubItems[5].Text   = BackupDefinitions.next_time_str[1];
+                            item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text   = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait];
                             return;
                         }
                     } else {
                         //未認識
-                        if ( item.SubItems[5].Text.Equals(string.Empty) ) {
-                            item.SubItems[5].Text   = BackupDefinitions.next_time_str[4];
+                        if ( item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text.Equals(string.Empty) ) {
+                            item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text   = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.perceive_wait];
                             return;
                         }
                     }
-                } else if ( stat.Equals(BackupDefinitions.next_time_str[1]) ) {
+                } else if ( stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]) ) {
                     // バックアップ実行即（実行前の確認で許可された）
                     regularly_buckup_proc( item, item.Index, true);
                     return;
@@ -671,11 +671,11 @@ namespace FileCompBackup{
                 // 定期
                 if ( perceive_flg == false  ) {
                     long opt_status = 0;
-                    // An interval-timed item in status [3] is not counted down.
-                    if ( BackupDefinitions.next_time_str[3].Equals(stat ) ) {
+                    // An interval-timed item in status backup_comp is not counted down.
+                    if ( BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp].Equals(stat ) ) {
                         // 認識済み 前にドライブもないから。何も処理なし
                         return;
-                    } else if ( stat == string.Empty || stat.Equals(BackupDefinitions.next_time_str[2]) || stat.Equals(BackupDefinitions.next_time_str[7]) ) {
+                    } else if ( stat == string.Empty || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp_cycle]) || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]) ) {
                         // ないか。待機中か。ロック中
                         for ( int i = 0; i < BackupDefinitions.unit_time_str.Length; i++ ) {
                             int str_find_index = -1;
@@ -687,7 +687,7 @@ namespace FileCompBackup{
                                     opt_status = long.Parse(common.decimal_pickup(timing)) * BackupDefinitions.unit_time_int[i];
                                 }
                                 catch {
-                                    MessageBox.Show(    "「" + item.SubItems[0].Text + "」→「" + item.SubItems[1].Text + "」の" + "時間の設定に異常があります。\n" +
+                                    MessageBox.Show(    "「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」の" + "時間の設定に異常があります。\n" +
                                                             "時間設定を変更してください。",
                                                         "定期バックアップ設定エラー",
                                                          MessageBoxButtons.OK
@@ -696,18 +696,18 @@ namespace FileCompBackup{
                                 break;
                             }
                         }
-                    } else if ( stat.Equals(BackupDefinitions.next_time_str[1]) ) {
+                    } else if ( stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait]) ) {
                         // バックアップ実行即
                         regularly_buckup_proc( item, item.Index, true);
                         return;
                     } else if ( common.int_str_judge(stat,ref opt_status) <= 0 ){
                         // 負数指定
-                        MessageBox.Show(    "「" + item.SubItems[0].Text + "」→「" + item.SubItems[1].Text + "」の" + "次回実行時間の設定に異常があります。\n" +
+                        MessageBox.Show(    "「" + item.SubItems[(int)BackupDefinitions.regularly_column.src].Text + "」→「" + item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text + "」の" + "次回実行時間の設定に異常があります。\n" +
                                                 "次回時間をクリアします。",
                                             "定期バックアップ設定エラー",
                                              MessageBoxButtons.OK
                                         );
-                        item.SubItems[5].Text = string.Empty;
+                        item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = string.Empty;
                         return;
                     }
                     // A numeric status column holds the minutes left until the next run. The
@@ -722,7 +722,7 @@ namespace FileCompBackup{
                             return;
                         }
                         else {
-                            item.SubItems[5].Text = opt_status.ToString();
+                            item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = opt_status.ToString();
                         }
                     }
                 }
