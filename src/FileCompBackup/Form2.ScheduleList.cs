@@ -106,8 +106,8 @@ namespace FileCompBackup
 
         private void radioButton16_CheckedChanged(object sender, EventArgs e)
         {
-            // The interval group is enabled only for the repeating timing ("毎", every) and the
-            // after-run timing ("後", after).
+            // The interval group is enabled only for the repeating timing (周期) and the after-start
+            // timing (起動後).
             if (radioButton16.Checked || radioButton15.Checked)
             {
                 groupBox28.Enabled = true;
@@ -213,9 +213,9 @@ namespace FileCompBackup
 
                 // タイミング
                 timing = listItem.SubItems[(int)BackupDefinitions.regularly_column.timing].Text;
-                // An exact match on timing_str[2] means the startup timing; otherwise a leading
-                // timing_str[0] means a repeating timer, and any other text means timing after the
-                // run ends.
+                // An exact match on timing_str[perceive] (認識時) means drive-recognition timing
+                // (radioButton17); a leading timing_str[cycle] means a repeating timer
+                // (radioButton16); any other text is the after-start timing 起動後 (radioButton15).
                 if (timing.Equals(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.perceive]))
                 {
                     //起動時
@@ -264,7 +264,7 @@ namespace FileCompBackup
                     else
                     {
                         //定期実行間隔
-                        textBox10.Text = 10.ToString();
+                        textBox10.Text = "10";
                     }
                 }
 
@@ -516,9 +516,9 @@ namespace FileCompBackup
             {
                 return;
             }
-            foreach (var item in listView1.SelectedItems)
+            foreach (ListViewItem item in listView1.SelectedItems)
             {
-                ((ListViewItem)item).SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text = BackupDefinitions.Copy_Kind_str[toolStripComboBox1.SelectedIndex];
+                item.SubItems[(int)BackupDefinitions.regularly_column.copy_kind].Text = BackupDefinitions.Copy_Kind_str[toolStripComboBox1.SelectedIndex];
                 change_flg_proc(true, false);
             }
         }
@@ -839,17 +839,17 @@ namespace FileCompBackup
             }
 
             //メニュー処理
-            foreach (var item in contextMenuStrip2.Items)
+            foreach (ToolStripItem item in contextMenuStrip2.Items)
             {
                 // History clearing stays enabled without a selection; every other item needs at
                 // least one selected row.
-                if (((ToolStripItem)item).Name == "HistoryClearToolStripMenuItem")
+                if (item.Name == "HistoryClearToolStripMenuItem")
                 {
-                    ((ToolStripItem)item).Enabled = true;
+                    item.Enabled = true;
                 }
                 else
                 {
-                    ((ToolStripItem)item).Enabled = menu_enable;
+                    item.Enabled = menu_enable;
                 }
             }
 

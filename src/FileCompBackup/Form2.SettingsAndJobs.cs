@@ -11,11 +11,11 @@ namespace FileCompBackup
     public partial class Form2 : Form
     {
         /// <summary>
-        /// Runs one scheduled job under backupMutex. A job whose error column is "有り" first goes
-        /// through a Yes/No confirmation, also when another backup is already executing. When
-        /// that job comes back already marked wait_comp, it is a re-request and the prompt is
-        /// skipped. If another backup is executing, the job is queued by marking it wait_comp, and
-        /// regularly_buckup_completion starts it later.
+        /// Runs one scheduled job under backupMutex. A job whose ack (実行確認) column is "有り" first
+        /// goes through a Yes/No confirmation, also when another backup is already executing. When
+        /// that job comes back already marked backup_wait, it is a re-request and the prompt is
+        /// skipped. If another backup is executing, the job is queued by marking it backup_wait,
+        /// and regularly_buckup_completion starts it later.
         /// </summary>
         private void regularly_buckup_proc(ListViewItem item, int item_index, bool check_flg)
         {
@@ -79,7 +79,7 @@ namespace FileCompBackup
                         SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.msg_check]);
                         // The confirmation dialog runs on a separate task, so this method can
                         // return and release the mutex while the user decides. Until then the row
-                        // shows exe_err_check so the pending request can be seen in the list.
+                        // shows msg_check so the pending request can be seen in the list.
                         Task.Factory.StartNew(() =>
                         {
                             // 開始許可を要求。確認メッセージへ
@@ -90,7 +90,7 @@ namespace FileCompBackup
                     // This is set before the backup starts so regularly_backup_cancel can act on
                     // it, and regularly_buckup_completion (or a failed start below) clears it.
                     regularly_backup_exec_flg = true;
-                    // The process_exe marker is what regularly_buckup_completion searches for to
+                    // The backup_exec marker is what regularly_buckup_completion searches for to
                     // find the row that finished, so only one row may hold it at a time.
                     SetViewText(item_index, (int)BackupDefinitions.regularly_column.next_time, BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_exec]);
 
@@ -153,7 +153,7 @@ namespace FileCompBackup
                 else
                 {
                     // This is the queue marker. regularly_buckup_completion starts the first row
-                    // holding wait_comp once the running backup ends.
+                    // holding backup_wait once the running backup ends.
                     item.SubItems[(int)BackupDefinitions.regularly_column.next_time].Text = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_wait];
                 }
             }
@@ -166,8 +166,8 @@ namespace FileCompBackup
 
         /// <summary>
         /// Runs on a worker task, not the UI thread. "No" marks the row cancel, and "Yes" marks it
-        /// wait_comp so a later call starts it without asking again. The index is the one captured
-        /// when the request was made.
+        /// backup_wait so a later call starts it without asking again. The index is the one
+        /// captured when the request was made.
         /// </summary>
         private void msg_check_proc(object obj)
         {
@@ -252,8 +252,8 @@ namespace FileCompBackup
                 string fin_msg = string.Empty;
                 if (result_kind == (int)BackupDefinitions.result_kind.success)
                 {
-                    // Hourly jobs (timing text starting with the hour prefix) go back to
-                    // exe_set_time. Daily and other jobs are set to tmrw.
+                    // Jobs whose timing text starts with timing_str[cycle] (周期) get
+                    // backup_comp_cycle; all others get backup_comp.
                     if (listView1.Items[item_index].SubItems[(int)BackupDefinitions.regularly_column.timing].Text.IndexOf(BackupDefinitions.timing_str[(int)BackupDefinitions.timing.cycle]) == 0)
                     {
                         tmp_next_time = BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp_cycle];
@@ -282,7 +282,7 @@ namespace FileCompBackup
             }
 
             // Only the first waiting row is started, with check_flg true. Because that row already
-            // holds wait_comp, it runs without a confirmation. Any further rows wait for the next
+            // holds backup_wait, it runs without a confirmation. Any further rows wait for the next
             // completion.
             foreach (ListViewItem item in listView1.Items)
             {
@@ -806,12 +806,12 @@ namespace FileCompBackup
             {
                 // ドラッグアンドドロップされたファイル名を取得
 
-                string[] strNames = (string[])e.Data.GetData(DataFormats.FileDrop) as string[];
+                string[] strNames = (string[])e.Data.GetData(DataFormats.FileDrop);
                 for (int i = 0; i < strNames.Length; i++)
                 {
                     // ドロップされたファイルの名前をリストに追加
                     string fullpath = strNames[i];
-                    if (add_outside_file((string)fullpath))
+                    if (add_outside_file(fullpath))
                     {
                         ChangedCheck(sender, e);
                     }
@@ -1079,9 +1079,9 @@ namespace FileCompBackup
             }
 
             // Clearing the selection leaves only the added or overwritten row selected.
-            foreach (var selected in listView1.SelectedItems)
+            foreach (ListViewItem selected in listView1.SelectedItems)
             {
-                ((ListViewItem)selected).Selected = false;
+                selected.Selected = false;
             }
 
             if (ins_index != -1)
@@ -1132,8 +1132,9 @@ namespace FileCompBackup
                     }
                 }
 
-                // The column order must follow Column_Kind, because the columns are read back by
-                // those indices elsewhere. The conf column is written empty.
+                // The column order must follow BackupDefinitions.regularly_column, because the
+                // columns are read back by those indices elsewhere. The conf column is written
+                // empty.
                 tmp_item = new ListViewItem(new string[] {full_src_path, full_dst_path,
                                                                         timing_str, action_str, ack_text,
                     /* conf */                                           string.Empty, 

@@ -678,11 +678,10 @@ namespace FileCompBackup{
                     } else if ( stat == string.Empty || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.backup_comp_cycle]) || stat.Equals(BackupDefinitions.next_time_str[(int)BackupDefinitions.next_time.err]) ) {
                         // ないか。待機中か。ロック中
                         for ( int i = 0; i < BackupDefinitions.unit_time_str.Length; i++ ) {
-                            int str_find_index = -1;
                             // Only the first unit in unit_time_str order that occurs in the timing
                             // text counts. When more than one unit string occurs, the order of
                             // that array decides which one applies.
-                            if ( -1 != (str_find_index = timing.IndexOf( BackupDefinitions.unit_time_str[ i ])) ) {
+                            if ( -1 != timing.IndexOf( BackupDefinitions.unit_time_str[ i ]) ) {
                                 try{
                                     opt_status = long.Parse(common.decimal_pickup(timing)) * BackupDefinitions.unit_time_int[i];
                                 }
