@@ -44,7 +44,7 @@ namespace FileCompBackup
                     common_drive.serial_partition_split(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest_id].Text, out dst_search_id, out dst_partition);
 
                     // A null result means the drive recorded for this job was not found, and the
-                    // job is then skipped and marked comp.
+                    // job is then skipped and marked err.
                     string Tmp_src_dir = common_drive.drive_path_change(src_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.src].Text, src_search_id, src_partition);
                     string Tmp_dst_dir = common_drive.drive_path_change(dst_mount_id_kind, item.SubItems[(int)BackupDefinitions.regularly_column.dest].Text, dst_search_id, dst_partition);
 
